@@ -1,0 +1,21 @@
+using CoDIA.Extension.Frameworks.EDDDataObjects.DataObjects;
+using CoDIA.Extension.EDDDataTypes.ListItem;
+
+namespace ZenbeFen.Components.CoDIA.DMC.DeviceModel
+{
+	/// <summary>
+	/// Left picture of the identification area, bound by path to a field of DatasetImagesContainer.
+	/// </summary>
+	internal class IdentificationAreaMenuImageLeftItemsList : IEDDMenuItemsListProvider
+	{
+		public MenuListItem[] GetList()
+		{
+			// The path must match the field name AreaMenuImageLeft_Image; renaming that field
+			// breaks this reference.
+			return new MenuListItem[]
+			{
+				new ImageMenuListItem("$.ImageContainer.AreaMenuImageLeft_Image"),
+			};
+		}
+	}
+}
