@@ -6,7 +6,7 @@ namespace ZenbeFen.SetupTooling {
 	using System.Reflection;
 	using System.Security.Cryptography;
 
-	using ZenbeFen.SetupTooling.DomainAssemblyLoader;
+	using ZenbeFen.SetupTooling.GUIDomainAssemblyLoader;
 	using ZenbeFen.SetupTooling.XML;
 
 	/// <summary>
@@ -65,11 +65,11 @@ namespace ZenbeFen.SetupTooling {
 			Package retPackage = null;
 			if (null != sourceContainer) {
 				if (null != targetContainer) {
-					using (ContainerAssemblyLoader srcAssemblyLoader = ContainerAssemblyAccess.CreateContainerAssemblyLoader(sourceContainer, logger))
+					using (GUIContainerAssemblyLoader srcAssemblyLoader = ContainerAssemblyAccess.CreateContainerAssemblyLoader(sourceContainer, logger))
 					{
-						using (ContainerAssemblyLoader dstAssemblyLoader = ContainerAssemblyAccess.CreateContainerAssemblyLoader(targetContainer, logger))
+						using (GUIContainerAssemblyLoader dstAssemblyLoader = ContainerAssemblyAccess.CreateContainerAssemblyLoader(targetContainer, logger))
 						{
-							if (srcAssemblyLoader.ContainerAssemblyInstance.AssemblyVersion >= dstAssemblyLoader.ContainerAssemblyInstance.AssemblyVersion) {
+							if (srcAssemblyLoader.AssemblyVersion >= dstAssemblyLoader.AssemblyVersion) {
 								retPackage = sourceContainer;
 							} else {
 								retPackage = targetContainer;

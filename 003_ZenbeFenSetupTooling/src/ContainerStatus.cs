@@ -75,9 +75,12 @@ namespace ZenbeFen.SetupTooling
             }
         }
 
+        /// <summary>
+        /// An Information status carries a finding that lets the caller go on, so it passes too.
+        /// </summary>
         public bool IsSuccess()
         {
-            return Classification == StatusType.Success;
+            return Classification == StatusType.Success || Classification == StatusType.Information;
         }
 
         public uint StatusCode { get { return _messageCode; } }

@@ -1,5 +1,7 @@
 #pragma warning disable
 
+[assembly: System.Reflection.AssemblyVersion(ZenbeFen.SetupTooling.VersionInfo.ModuleVersion)]
+
 namespace ZenbeFen.SetupTooling
 {
     /// <summary>

@@ -129,7 +129,6 @@ namespace ZenbeFen.SetupTooling.GUIDomainAssemblyLoader
 
             Trace.WriteLine(string.Format("ContainerAssembly::ExecuteFunction '{0}', '{1}'", callingClassType, callingFunctionName));
 
-            Debugger.Launch();
             // Check if instance is not instantiated..
             if (_classInstance == null)
             {

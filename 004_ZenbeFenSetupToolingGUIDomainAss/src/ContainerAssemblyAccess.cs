@@ -121,7 +121,7 @@ namespace ZenbeFen.SetupTooling.GUIDomainAssemblyLoader
         static private GUIContainerAssemblyLoader CreateContainerAssemblyLoader(Package setupContainer, string businessObject, object logger)
         {
             // Unpack business object loader into temp folder if exist
-            string assemblyLoaderPath = UnpackAssemblyLoader(setupContainer);
+            string assemblyLoaderPath = UnpackContainerAssemblyLoader(setupContainer);
 
             // Retrieve main container assembly
             Stream containerAssembly = GetContainerMainAssembly(setupContainer);
@@ -196,7 +196,7 @@ namespace ZenbeFen.SetupTooling.GUIDomainAssemblyLoader
         /// This assembly is used to host businsess object assembly
         /// </summary>
         /// <param name="container">Setup container, from the container, unpacks the assembly loader assembly</param>
-        static private string UnpackAssemblyLoader(Package container)
+        static public string UnpackContainerAssemblyLoader(Package container)
         {
             if (container == null)
             {

@@ -34,7 +34,7 @@ namespace ZenbeFen.SetupTooling.GUIDomainAssemblyLoader
         /// <summary>
         /// Container Assembly type name
         /// </summary>
-        private const string ContainerAssemblyTypeName = "ZenbeFen.SetupTooling.ContainerAssembly";
+        private const string ContainerAssemblyTypeName = "ZenbeFen.SetupTooling.GUIDomainAssemblyLoader.ContainerAssembly";
 
         /// <summary>
         /// Container Assembly Class Members Names
@@ -184,7 +184,7 @@ namespace ZenbeFen.SetupTooling.GUIDomainAssemblyLoader
             //.NET remotings
             AppDomainSetup domainSetup = AppDomain.CurrentDomain.SetupInformation;
             Evidence evidence = new Evidence(); 
-            evidence.AddHostEvidence(new Zone(SecurityZone.MyComputer));
+            evidence.AddHost(new Zone(SecurityZone.MyComputer));
 
             // Add ResolveEventHandler for AssemblyResolve event.
             AppDomain.CurrentDomain.AssemblyResolve += new ResolveEventHandler(CurrentDomain_AssemblyResolve);

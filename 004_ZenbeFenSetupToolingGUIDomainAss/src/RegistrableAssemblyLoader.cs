@@ -55,7 +55,7 @@ namespace ZenbeFen.SetupTooling.GUIDomainAssemblyLoader
             // define the evidence where we allow to run the load of unsigned assemblies - we are running in trusted mode after all
             var LocalAppDomainSecurityEvidence = new Evidence();
             // MyComputer zone evidence lets the new domain load assemblies from local files.
-            LocalAppDomainSecurityEvidence.AddHostEvidence(new Zone(SecurityZone.MyComputer));
+            LocalAppDomainSecurityEvidence.AddHost(new Zone(SecurityZone.MyComputer));
 
             // create the domain where the new RegistrationAssembly will be created
             LocalAppDomain = AppDomain.CreateDomain("RegistrableAssemblyFactory_" + Guid.NewGuid(), LocalAppDomainSecurityEvidence, LocalAppDomainSetup);

@@ -339,4 +339,16 @@ namespace ZenbeFen.SetupTooling.XML {
             }
         }
     }
+
+    /// <remarks/>
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.zenbefen.biz/setup-tooling/types")]
+    public enum ContainerClassificationIdType {
+
+        /// <remarks/>
+        SetupContainer,
+
+        /// <remarks/>
+        PackedPackage,
+    }
 }

@@ -1,0 +1,113 @@
+using System;
+using System.IO;
+using System.IO.Packaging;
+using System.Text;
+using Xunit;
+using ZenbeFen.SetupTooling;
+using ZenbeFen.SetupTooling.XML;
+using ZenbeFen.SetupTooling.XML.Properties;
+using ZenbeFen.SetupTooling.XML.Status;
+
+namespace SetupTooling.Tests
+{
+    public class BaseFunctionsTests
+    {
+        [Fact]
+        public void ContainerStatusGoesThroughItsXmlAndBack()
+        {
+            var status = new ContainerStatus(StatusType.Error, new InvalidOperationException("outer", new Exception("inner")), 48, "mismatch", "a", "b");
+
+            string xml = SetupStatusSerializer.Serialize(status);
+            var back = new ContainerStatus(SetupStatusSerializer.Deserialize(xml));
+
+            Assert.Equal(48u, back.StatusCode);
+            Assert.Equal(StatusType.Error, back.Classification);
+            Assert.Equal("mismatch", back.Message);
+            Assert.Equal(new[] { "a", "b" }, back.MessageParameters);
+            Assert.Equal("outer", back.InnerException.Message);
+            Assert.Equal("inner", back.InnerException.InnerException.Message);
+            Assert.Null(SetupStatusSerializer.Deserialize(XMLHelper.Serialize(new ContainerProperties(), typeof(ContainerProperties))));
+        }
+
+        [Fact]
+        public void ExceptionsMapToStatusCodesAndOnlySuccessOrInformationPasses()
+        {
+            var contract = Assert.ThrowsAny<DbCException>(() => DbC.Require(this, false, "broken"));
+
+            Assert.Equal(12u, ContainerStatus.CreateFromException(contract).StatusCode);
+            Assert.Equal(StatusType.FatalError, ContainerStatus.CreateFromException(contract).Classification);
+            Assert.Equal(13u, ContainerStatus.CreateFromException(new ContainerException("c")).StatusCode);
+            var other = ContainerStatus.CreateFromException(new IOException("disk"));
+            Assert.Equal(14u, other.StatusCode);
+            Assert.Equal(new[] { "disk" }, other.MessageParameters);
+
+            Assert.True(ContainerStatus.Success.IsSuccess());
+            Assert.True(new ContainerStatus(StatusType.Information, 20, "finding").IsSuccess());
+            Assert.False(new ContainerStatus(StatusType.Failure, 20, "failure").IsSuccess());
+        }
+
+        [Fact]
+        public void PlaceholdersAreReplacedByPropertyValues()
+        {
+            var manager = new ContainerPropertiesManager();
+            manager.Initialize();
+            manager.UpdateProperties((ContainerProperties)XMLHelper.Deserialize(
+                XMLHelper.Serialize(new ContainerProperties { Properties = new[] { new ZenbeFen.SetupTooling.XML.Properties.PropertyType { Name = "Target", Value = "a<b" } } }, typeof(ContainerProperties)),
+                typeof(ContainerProperties)));
+
+            Assert.Equal("dir a<b/$(__Unknown__)", manager.Replace("dir $(__Target__)/$(__Unknown__)"));
+            Assert.Equal("<p>a&lt;b</p>", manager.ReplaceXML("<p>$(__Target__)</p>"));
+        }
+
+        [Fact]
+        public void ChecksumIsUppercaseMd5OfTheWholeStream()
+        {
+            var stream = new MemoryStream(Encoding.ASCII.GetBytes("abc"));
+            stream.Seek(2, SeekOrigin.Begin);
+
+            Assert.Equal("900150983CD24FB0D6963F7D28E17F72", BaseFunctions.CalculateChecksum(stream));
+        }
+
+        [Theory]
+        [InlineData(true, 0u)]
+        [InlineData(false, 20u)]
+        public void BaseContainerIsVerified(bool withInventory, uint expectedCode)
+        {
+            var stream = new MemoryStream();
+            using (Package package = Package.Open(stream, FileMode.Create, FileAccess.ReadWrite))
+            {
+                package.PackageProperties.Identifier = "test.container";
+                package.PackageProperties.Title = "Test";
+                package.PackageProperties.Version = "1.0.0.0";
+                Relate(package, "/properties/description.xml", "application/setup-tooling.container.description+xml", "description+xml");
+                if (withInventory)
+                {
+                    Relate(package, "/content/inventory.xml", "application/setup-tooling.container.content.inventory+xml", "content/inventory+xml");
+                }
+                PackagePart description = Relate(package, "/assembly/assembly-description.xml", "application/setup-tooling.container.assembly-description+xml", "assembly-description+xml");
+                PackagePart assembly = package.CreatePart(new Uri("/assembly/Business.dll", UriKind.Relative), "application/octet-stream");
+                description.CreateRelationship(assembly.Uri, TargetMode.Internal, Relationship + "assembly+octet-stream");
+                assembly.CreateRelationship(new Uri("/assembly/Dependency.dll", UriKind.Relative), TargetMode.Internal, Relationship + "content/assembly/dependencies+octet-stream");
+            }
+
+            using (Package package = Package.Open(stream, FileMode.Open, FileAccess.Read))
+            {
+                ContainerStatus status = ContainerFunctions.VerifyBaseContainer(null, new TestLogger(), "test", package, "/assembly/Business.dll", "SetupContainer");
+                Assert.Equal(expectedCode, status.StatusCode);
+            }
+        }
+
+        private const string Relationship = "http://schemas.zenbefen.biz/setup-tooling/2014/container/relationships/";
+
+        private static PackagePart Relate(Package package, string uri, string contentType, string relationship)
+        {
+            PackagePart part = package.CreatePart(new Uri(uri, UriKind.Relative), contentType);
+            using (var writer = new StreamWriter(part.GetStream()))
+            {
+                writer.Write("<root/>");
+            }
+            package.CreateRelationship(part.Uri, TargetMode.Internal, Relationship + relationship);
+            return part;
+        }
+    }
+}
