@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text;
 using System.Runtime.Remoting.Lifetime ;
 
-using ZenbeFen.SetupTooling.DomainAssemblyLoader ;
+using ZenbeFen.SetupTooling.GUIDomainAssemblyLoader ;
 
 using BaseDefinitions ;
 

@@ -1,3 +1,5 @@
+[assembly: System.Reflection.AssemblyVersion(ZenbeFen.SetupTooling.PackageFunctions.VersionInfo.ModuleVersion)]
+
 namespace ZenbeFen.SetupTooling.PackageFunctions
 {
     internal class VersionInfo

@@ -762,6 +762,66 @@ namespace ZenbeFen.SetupTooling.PackageFunctions.XML {
         /// <remarks/>
         prepend,
     }
+    
+    /// <remarks/>
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://schemas.zenbefen.biz/setup-tooling/package")]
+    public partial class DeploySequenceTypeCreateFolder {
+        
+        private DirectoryType directoryField;
+        
+        /// <remarks/>
+        public DirectoryType Directory {
+            get {
+                return this.directoryField;
+            }
+            set {
+                this.directoryField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(AnonymousType=true, Namespace="http://schemas.zenbefen.biz/setup-tooling/package")]
+    public partial class CleanSequenceTypeRemoveFolder {
+        
+        private DirectoryType directoryField;
+        
+        /// <remarks/>
+        public DirectoryType Directory {
+            get {
+                return this.directoryField;
+            }
+            set {
+                this.directoryField = value;
+            }
+        }
+    }
+    
+    /// <remarks/>
+    [System.SerializableAttribute()]
+    [System.Xml.Serialization.XmlTypeAttribute(Namespace="http://schemas.zenbefen.biz/setup-tooling/types")]
+    public enum RegistryValueType {
+        
+        /// <remarks/>
+        REG_SZ,
+        
+        /// <remarks/>
+        REG_EXPAND_SZ,
+        
+        /// <remarks/>
+        REG_BINARY,
+        
+        /// <remarks/>
+        REG_DWORD,
+        
+        /// <remarks/>
+        REG_MULTI_SZ,
+        
+        /// <remarks/>
+        REG_QWORD,
+    }
 }
 
 #pragma warning restore 1591
