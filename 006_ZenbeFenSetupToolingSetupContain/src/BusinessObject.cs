@@ -9,7 +9,7 @@ using System.Reflection;
 using System.Text;
 using Packaging = System.IO.Packaging;
 using W = ZenbeFen.SetupTooling.Interfaces;
-using BD = ZenbeFen.SetupTooling.BaseDefinitions;
+using BD = BaseDefinitions;
 using FT = ZenbeFen.SetupTooling.SetupContainerFunctions.Localization;
 using XIF = ZenbeFen.SetupTooling.SetupContainerFunctions.XML.Interface;
 using XPP = ZenbeFen.SetupTooling.XML.Properties;
@@ -131,7 +131,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 			// Set the setup container culture to the ISO culture linked to the LCID.
 			FT.SetupResources.Culture = new System.Globalization.CultureInfo(lcid);
 
-			SetupContainerFunctions.ContainerStatus status = SetupContainerFunctions.ContainerStatus.Success;
+			ContainerStatus status = ContainerStatus.Success;
 
 			// Repair the installation if the target setup container can be opened for writing
 			if (this.IsSetupContainerReadableWritable(targetSetupContainer))
@@ -157,7 +157,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 					InstallationCleaner.ContainerRepairer containerRepairer = new InstallationCleaner.ContainerRepairer(this._logger);
 					if (containerRepairer.Repair(targetSetupContainer, callbackNotification) != 0)
 					{
-						status = new SetupContainerFunctions.ContainerStatus(XST.StatusType.Failure, 53, "Container cannot be repaired!");
+						status = new ContainerStatus(XST.StatusType.Failure, 53, "Container cannot be repaired!");
 					}
 				}
 			}
@@ -287,7 +287,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 			Int32							lcid,
 			out String						xmlSetupStatus)
 		{
-			SetupContainerFunctions.ContainerStatus status = SetupContainerFunctions.ContainerStatus.Success;
+			ContainerStatus status = ContainerStatus.Success;
 			try
 			{
 				DbC.Assert(this, logger != null, "Logger object cannot be null");
@@ -306,14 +306,14 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 
 				if (string.IsNullOrWhiteSpace(pathOfTargetSetupContainer))
 				{
-					throw new SetupContainerFunctions.ContainerException("The argument 'pathOfTargetSetupContainer' cannot be empty");
+					throw new ContainerException("The argument 'pathOfTargetSetupContainer' cannot be empty");
 				}
 	
 				//check if source setup container exists
 				_logger.LogInfo(_logSource, string.Format("Check if source setup container '{0}' exists", pathOfSourceSetupContainer));
 				if (!string.IsNullOrWhiteSpace(pathOfSourceSetupContainer) && !File.Exists(pathOfSourceSetupContainer))
 				{
-					status = new SetupContainerFunctions.ContainerStatus(XST.StatusType.Failure, 8, string.Format("Source setup container '{0}' cannot be found!", pathOfSourceSetupContainer), new string[] { pathOfSourceSetupContainer });
+					status = new ContainerStatus(XST.StatusType.Failure, 8, string.Format("Source setup container '{0}' cannot be found!", pathOfSourceSetupContainer), new string[] { pathOfSourceSetupContainer });
 					status.ToLogger(_logger, _logSource);
 					throw status;
 				}
@@ -344,7 +344,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 					if (!string.Equals(tdtIdentifier, sdtIdentifier, StringComparison.InvariantCultureIgnoreCase))
 					{
 						string verificationFailureReason = string.Format("Source setup container '{0}' identifier '{1}' don't equal with target setup container '{2}' identifier '{3}'!", pathOfSourceSetupContainer, sdtIdentifier, pathOfTargetSetupContainer, tdtIdentifier);
-						status = new SetupContainerFunctions.ContainerStatus(XST.StatusType.Failure, 48, verificationFailureReason, pathOfSourceSetupContainer, sdtIdentifier, pathOfTargetSetupContainer, tdtIdentifier);
+						status = new ContainerStatus(XST.StatusType.Failure, 48, verificationFailureReason, pathOfSourceSetupContainer, sdtIdentifier, pathOfTargetSetupContainer, tdtIdentifier);
 						status.ToLogger(_logger, _logSource);
 						throw status;
 					}
@@ -391,7 +391,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 		private void VerifySetupContainer(String targetSetupContainerFilename)
 		{
 			this._logger.LogInfo(this._logSource, "Verify of SetupContainer starts execution.");
-			SetupContainerFunctions.ContainerStatus status = SetupContainerFunctions.ContainerStatus.Success;
+			ContainerStatus status = ContainerStatus.Success;
 			try
 			{
 				using (Package package = Package.Open(targetSetupContainerFilename, FileMode.Open, FileAccess.Read))
@@ -436,7 +436,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 			 out String						xmlSetupProperties,
 			 out String						xmlSetupStatus)
 		{
-			SetupContainerFunctions.ContainerStatus status = SetupContainerFunctions.ContainerStatus.Success;
+			ContainerStatus status = ContainerStatus.Success;
 			this._logger.LogInfo(this._logSource, "GetSetupProperties");
 
             this._logger.LogWarn(this._logSource, "Not implemented function GetSetupProperties was called!");
@@ -473,7 +473,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 			String							xmlSetupProperties,
 			out String						xmlSetupStatus)
 		{
-			SetupContainerFunctions.ContainerStatus status = SetupContainerFunctions.ContainerStatus.Success;
+			ContainerStatus status = ContainerStatus.Success;
 			this._logger.LogInfo(this._logSource, "SetSetupProperties");
 
 			//call virtual setup container to set and validate properties
@@ -510,7 +510,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 			out String						xmlSetupStatus)
 		{
 			this._logger.LogInfo(this._logSource, "GetFeatureList");
-			SetupContainerFunctions.ContainerStatus status = SetupContainerFunctions.ContainerStatus.Success;
+			ContainerStatus status = ContainerStatus.Success;
 
 			xmlFeatureList = string.Empty;
 			XIF.FeatureList xmlFeature = new XIF.FeatureList();
@@ -564,7 +564,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 			out String	xmlSetupStatus)
 		{
 			this._logger.LogInfo(this._logSource, "SetFeatureList");
-			SetupContainerFunctions.ContainerStatus status = SetupContainerFunctions.ContainerStatus.Success;
+			ContainerStatus status = ContainerStatus.Success;
 
 			try
 			{
@@ -619,7 +619,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 			return status.IsSuccess();
 		}
 
-		private SetupContainerFunctions.ContainerStatus CheckSelection(SetupContainerFunctions.ContainerStatus status)
+		private ContainerStatus CheckSelection(ContainerStatus status)
 		{
 			try
 			{
@@ -634,7 +634,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 
 			catch (Exception ex)
 			{
-				status = SetupContainerFunctions.ContainerStatus.CreateFromException(ex);
+				status = ContainerStatus.CreateFromException(ex);
 			}
 			return status;
 		}
@@ -666,7 +666,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 			out String						xmlSetupStatus)
 		{
 			this._logger.LogInfo(this._logSource, "Install");
-			SetupContainerFunctions.ContainerStatus status = SetupContainerFunctions.ContainerStatus.Success;
+			ContainerStatus status = ContainerStatus.Success;
 			byte OverallProgressValue = 0;
 			byte StepProgressValue = 0;
 
@@ -773,9 +773,8 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 				}
 
 
-				// The install pass is also entered when the run was canceled. The isCanceled
-				// checks inside the loops decide how far it gets.
-				if (status.IsSuccess() || isCanceled)
+				// A canceled run does not enter the install pass; FinishInstall rolls it back.
+				if (status.IsSuccess() && !isCanceled)
 				{
 					numberUninstalledPackages = 0;
 					// Loop over all feature items to install
@@ -856,7 +855,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 
 			catch (Exception ex)
 			{
-				status = SetupContainerFunctions.ContainerStatus.CreateFromException(ex);
+				status = ContainerStatus.CreateFromException(ex);
 				status.ToLogger(this._logger, this._logSource);
 			}
 
@@ -871,7 +870,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 			return status.IsSuccess();
 		}
 
-		private string FinishInstall(W.DelegateCallbackNotification callbackNotification, byte overallProgressValue, byte stepProgressValue, ref SetupContainerFunctions.ContainerStatus containerStatus)
+		private string FinishInstall(W.DelegateCallbackNotification callbackNotification, byte overallProgressValue, byte stepProgressValue, ref ContainerStatus containerStatus)
 		{
 			try
 			{
@@ -927,7 +926,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 
 			catch (Exception ex)
 			{
-				containerStatus = SetupContainerFunctions.ContainerStatus.CreateFromException(ex);
+				containerStatus = ContainerStatus.CreateFromException(ex);
 				containerStatus.ToLogger(this._logger, this._logSource);
 			}
 
@@ -947,11 +946,8 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 			SetupContainerTransactionLog transactionLog = this.GetTransactionLog();
 			
 			this._logger.LogInfo(this._logSource, "Transaction log:\n" + transactionLog);
-			// Reverse is applied to the instance returned by GetTransactionLog, which is the
-			// _transactionLog field itself.
-			transactionLog.Reverse();
-
-			foreach (PackageTransaction packageTransaction in transactionLog)
+			// The log is read backwards without reversing the _transactionLog field itself.
+			foreach (PackageTransaction packageTransaction in Enumerable.Reverse(transactionLog))
 			{
 				if(packageTransaction.Success)
 				{
@@ -1113,7 +1109,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 			out String						xmlSetupStatus)
 		{
 			this._logger.LogInfo(this._logSource, "Repair");
-			SetupContainerFunctions.ContainerStatus status = SetupContainerFunctions.ContainerStatus.Success;
+			ContainerStatus status = ContainerStatus.Success;
 
 			try
 			{
@@ -1148,7 +1144,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 						//check current package state
 						switch (package.State)
 						{
-						case BD.PackageState.Installed:
+						case BD.PackageState.Available:
 							// Package is installed, check if feature version is deployed or activated and install all actions
 							if (feature.State == BD.PackageState.Deployed || feature.State == BD.PackageState.Activated)
 							{
@@ -1191,7 +1187,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 							break;
 						}
 
-						SetupContainerFunctions.ContainerStatus packageStatus = this.InstallPackage(package);
+						ContainerStatus packageStatus = this.InstallPackage(package);
 						if (!packageStatus.IsSuccess())
 						{
 							packageStatus.ToLogger(this._logger, this._logSource);
@@ -1212,7 +1208,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 
 			catch (Exception ex)
 			{
-				status = SetupContainerFunctions.ContainerStatus.CreateFromException(ex);
+				status = ContainerStatus.CreateFromException(ex);
 			}
 
 			//serialize status
@@ -1467,7 +1463,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 		/// The status is localized through the translation manager, which exists only after
 		/// Initialize or Cleanup.
 		/// </summary>
-		private string GetXMLSetupStatus(SetupContainerFunctions.ContainerStatus status)
+		private string GetXMLSetupStatus(ContainerStatus status)
 		{
             return XH.SetupStatusSerializer.Serialize(this._translationManager.LocalizeContainerStatus(status).ToSetupStatus());
 		}
@@ -1476,16 +1472,16 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 		/// Any exception becomes a Failure with code 20, and the returned part is then null.
 		/// Callers must check the status before using it.
 		/// </summary>
-		private Packaging.PackagePart GetInventoryPart(out SetupContainerFunctions.ContainerStatus status)
+		private Packaging.PackagePart GetInventoryPart(out ContainerStatus status)
 		{
-			status = SetupContainerFunctions.ContainerStatus.Success;
+			status = ContainerStatus.Success;
 
 			Packaging.PackagePart inventoryPart = null;
 			this._logger.LogInfo(this._logSource, "Get inventory part from setup container");
 
 			try
 			{
-				inventoryPart = SetupContainerFunctions.ContainerFunctions.GetContentPart(this._virtualSetupContainer.TargetSetupContainer);
+				inventoryPart = ContainerFunctions.GetContentPart(this._virtualSetupContainer.TargetSetupContainer);
 			}
 
 			catch (Exception)
@@ -1496,9 +1492,9 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 			return inventoryPart;
 		}
 
-		private Dictionary<string, bool> ReadInventoryItems(Packaging.PackagePart inventoryPart, out SetupContainerFunctions.ContainerStatus status)
+		private Dictionary<string, bool> ReadInventoryItems(Packaging.PackagePart inventoryPart, out ContainerStatus status)
 		{
-			status = SetupContainerFunctions.ContainerStatus.Success;
+			status = ContainerStatus.Success;
 			XML.SetupContainerInventory xmlInventory = null;
 			Dictionary<string, bool> items = new Dictionary<string, bool>();
 
@@ -1641,7 +1637,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 
 			try
 			{
-				using (System.IO.Stream inventoryStream = SetupContainerFunctions.ContainerFunctions.GetContentPart(this._virtualSetupContainer.TargetSetupContainer).GetStream())
+				using (System.IO.Stream inventoryStream = ContainerFunctions.GetContentPart(this._virtualSetupContainer.TargetSetupContainer).GetStream())
 				{
 					inventory = (XML.SetupContainerInventory)XH.XMLHelper.Deserialize(inventoryStream, typeof(XML.SetupContainerInventory));
 				}
@@ -2113,7 +2109,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 
 			try
 			{
-				using (System.IO.Stream inventoryStream = SetupContainerFunctions.ContainerFunctions.GetContentPart(this._virtualSetupContainer.TargetSetupContainer).GetStream())
+				using (System.IO.Stream inventoryStream = ContainerFunctions.GetContentPart(this._virtualSetupContainer.TargetSetupContainer).GetStream())
 				{
 					inventory = (XML.SetupContainerInventory)XH.XMLHelper.Deserialize(inventoryStream, typeof(XML.SetupContainerInventory));
 				}
@@ -2639,11 +2635,11 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 
 			if (exception != null)
 			{
-				environment.Status = new SetupContainerFunctions.ContainerStatus(XST.StatusType.Error, exception, statusCode, developerMessage, environment.PackageInformation.Title);
+				environment.Status = new ContainerStatus(XST.StatusType.Error, exception, statusCode, developerMessage, environment.PackageInformation.Title);
 			}
 			else
 			{
-				environment.Status = new SetupContainerFunctions.ContainerStatus(XST.StatusType.Error, statusCode, developerMessage, environment.PackageInformation.Title);
+				environment.Status = new ContainerStatus(XST.StatusType.Error, statusCode, developerMessage, environment.PackageInformation.Title);
 			}
 
 			environment.Status.ToLogger(this._logger, this._logSource);
@@ -2687,7 +2683,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 				string developerMessage = string.Format("The following error message occurred when copying package '{0}' of version {1} to the target container: {2}", environment.PackageInformation.Identifier, environment.PackageInformation.Version, ex.Message);
 				// The failure is stored with code 1 instead of being thrown, so the Copy entry
 				// below still reaches the transaction log.
-				environment.Status = new SetupContainerFunctions.ContainerStatus(XST.StatusType.Error, ex, 1, developerMessage, environment.PackageInformation.Identifier, ex.Message);
+				environment.Status = new ContainerStatus(XST.StatusType.Error, ex, 1, developerMessage, environment.PackageInformation.Identifier, ex.Message);
 				environment.Status.ToLogger(this._logger, this._logSource);
 			}
 
@@ -2788,7 +2784,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 			{
 				// Failure to open the stream is reported only through environment.Status with code
 				// 12. The caller then skips its package call.
-				environment.Status = new SetupContainerFunctions.ContainerStatus(XST.StatusType.Error, ex, 12, "Couldn't set SetupPackageStream for '" + environment.PackageInformation.Uri.ToString() + "'.");
+				environment.Status = new ContainerStatus(XST.StatusType.Error, ex, 12, "Couldn't set SetupPackageStream for '" + environment.PackageInformation.Uri.ToString() + "'.");
 			}
 
 			return success;
@@ -3352,14 +3348,14 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 			// Call the base to get singleton object having an infinite lifetime
 			object result = base.InitializeLifetimeService();
 			// Register sponsor
-			ZenbeFen.SetupTooling.DomainAssemblyLoader.RemotingLifetimeSponsor.RegisterSponsor(result as System.Runtime.Remoting.Lifetime.ILease);
+			ZenbeFen.SetupTooling.GUIDomainAssemblyLoader.RemotingLifetimeSponsor.RegisterSponsor(result as System.Runtime.Remoting.Lifetime.ILease);
 			return result;
 		}
 
 		internal void UnregisterLifetimeService()
 		{
 			// Unregister Sponsor
-			ZenbeFen.SetupTooling.DomainAssemblyLoader.RemotingLifetimeSponsor.UnregisterSponsor(this);
+			ZenbeFen.SetupTooling.GUIDomainAssemblyLoader.RemotingLifetimeSponsor.UnregisterSponsor(this);
 		}
 
 		public void Dispose()
@@ -3381,16 +3377,16 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 				this.PackageInformation = packageInformation;
 				this.Action = BD.PackageAction.Unknown;
 				this.ActionDelegate = null;
-				this.Status = SetupContainerFunctions.ContainerStatus.Success;
+				this.Status = ContainerStatus.Success;
 				this.AssemblyLoader = null;
 				this.PackageProgressCounter = 0;
 				this.FeatureProgressCounter = 0;
 			}
 			public PackageInformation PackageInformation { get; private set; }
-			public ContainerAssemblyLoader AssemblyLoader { get; set; }
+			public GUIDomainAssemblyLoader.GUIContainerAssemblyLoader AssemblyLoader { get; set; }
 			public BD.PackageAction Action { get; private set; }
 			public PackageActionDelegate ActionDelegate { get; private set; }
-			public SetupContainerFunctions.ContainerStatus Status { get; set; }
+			public ContainerStatus Status { get; set; }
 			public Stream SetupPackageStream { get; set; }
 			public byte PackageProgressCounter { get; set; }
 			public byte FeatureProgressCounter { get; set; }

@@ -1,4 +1,4 @@
-using ZenbeFen.SetupTooling.DomainAssemblyLoader;
+using ZenbeFen.SetupTooling.GUIDomainAssemblyLoader;
 using ZenbeFen.SetupTooling.Interfaces;
 using System;
 using System.Runtime.Remoting.Lifetime;

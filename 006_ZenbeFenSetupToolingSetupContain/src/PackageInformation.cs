@@ -1,7 +1,7 @@
 using ZenbeFen.SetupTooling.SetupContainerFunctions.Properties;
 using System;
 using System.Collections.Generic;
-using BaseDefinitions = ZenbeFen.SetupTooling.BaseFunctions.Definitions;
+using BaseDefinitions;
 
 
 namespace ZenbeFen.SetupTooling.SetupContainerFunctions
@@ -508,7 +508,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
             case BaseDefinitions.PackageState.Available:
               break;
             case BaseDefinitions.PackageState.NotAvailable:
-              calculatedActions.Add(BaseDefinitions.PackageAction.CleanPackage);
+              calculatedActions.Add(BaseDefinitions.PackageAction.RemovePackage);
               break;
             case BaseDefinitions.PackageState.Activated:
               calculatedActions.Add(BaseDefinitions.PackageAction.DeployPackage);
@@ -532,7 +532,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
               break;
             case BaseDefinitions.PackageState.Available:
               calculatedActions.Add(BaseDefinitions.PackageAction.DeactivatePackage);
-              calculatedActions.Add(BaseDefinitions.PackageAction.RemovePackage);
+              calculatedActions.Add(BaseDefinitions.PackageAction.CleanPackage);
               break;
             default:
               DbC.NotSupported(this, string.Format(Resources.NotSupportedPackageState, State.ToString(), Title));

@@ -1,4 +1,4 @@
-using ZenbeFen.SetupTooling.DomainAssemblyLoader;
+using ZenbeFen.SetupTooling.GUIDomainAssemblyLoader;
 using System;
 using System.Collections.Generic;
 using System.Runtime.Remoting.Lifetime;

@@ -1,3 +1,5 @@
+[assembly: System.Reflection.AssemblyVersion(ZenbeFen.SetupTooling.SetupContainerFunctions.VersionInfo.ModuleVersion)]
+
 namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 {
     class VersionInfo

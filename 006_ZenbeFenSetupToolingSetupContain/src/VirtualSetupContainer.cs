@@ -111,7 +111,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
         /// <returns>Path to the unpacked assembly loader.</returns>
         public string UnpackContainerAssemblyLoader()
         {
-            return DomainAssemblyLoader.ContainerAssemblyAccess.UnpackContainerAssemblyLoader(_sourceSetupContainer == null ? _targetSetupContainer : _sourceSetupContainer);
+            return GUIDomainAssemblyLoader.ContainerAssemblyAccess.UnpackContainerAssemblyLoader(_sourceSetupContainer == null ? _targetSetupContainer : _sourceSetupContainer);
         }
 
         /// <summary>
@@ -344,7 +344,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
                 // create a new target container inventory sturcture
                 var targetSetupContainerInventory = new SetupContainerInventory()
                 {
-                    TemplateVersion = new VersionType() { Major = inventory.TemplateVersion.Major, Minor = inventory.TemplateVersion.Minor, Build = inventory.TemplateVersion.Build, Revision = inventory.TemplateVersion.Revision}
+                    TemplateVersion = new XML.VersionType() { Major = inventory.TemplateVersion.Major, Minor = inventory.TemplateVersion.Minor, Build = inventory.TemplateVersion.Build, Revision = inventory.TemplateVersion.Revision}
                 };
                 using (var targetSetupContainerInventoryStream = targetSetupContainerInventoryPart.GetStream())
                 {
@@ -576,8 +576,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
             _logger.LogInfo(LogSource, String.Format("Write parent properties into setup container to part {0}", partContainerProperties.Uri.OriginalString));
             var setupContainerProperties = PropertiesManager.ToContainerPropertiesObject();
 
-            // The stream is written over from the start. If the new XML is shorter than the old,
-            // the old tail may remain.
+            // The stream is written over from the start and cut to the new XML.
             var containerPropertiesStream = partContainerProperties.GetStream();
             XMLHelper.SerializeToStream(setupContainerProperties, typeof(ContainerProperties), containerPropertiesStream);
             ////////////////////////////////////////////////////////////////////
@@ -604,7 +603,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
                 _targetSetupContainer.PackageProperties.Identifier = _sourceSetupContainer.PackageProperties.Identifier;
             if (String.IsNullOrWhiteSpace(_targetSetupContainer.PackageProperties.Version))
                 _targetSetupContainer.PackageProperties.Version = _sourceSetupContainer.PackageProperties.Version;
-            _targetSetupContainer.PackageProperties.ContentType = ContainerContentTypes.target.ToString();
+            _targetSetupContainer.PackageProperties.ContentType = ContainerContentTypes.SetupContainer.ToString();
         }
 
         private void UpdateSetupContainerAssembly()
@@ -679,8 +678,8 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
                 {
                     SetupContainerInventory targetInventory = XMLHelper.Deserialize(targetInventoryStream, typeof(SetupContainerInventory)) as SetupContainerInventory;
                     DbC.Assert(this, targetInventory != null, "Target Setup Container Inventory Part is no valid SetupContainerInventory!");
-                    // Deserializing leaves the stream position at the end. The new XML is
-                    // therefore written after the old content rather than over it.
+                    // SerializeToStream writes from the start and cuts the stream, so the part
+                    // holds only the new document.
                     targetInventory.Packages = packages.ToArray();
                     XMLHelper.SerializeToStream(targetInventory, typeof(SetupContainerInventory), targetInventoryStream);
                 }
@@ -831,6 +830,8 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 
             var targetSetupContainerContentPart = ContainerFunctions.GetContentPart(_targetSetupContainer);
             targetSetupContainerContentPart.CreateRelationship(packagePartUri, TargetMode.Internal, "http://schemas.zenbefen.biz/setup-tooling/2014/container/relationships/content/data+octet-stream");
+            if (GetInventoryPackage(packagePartUri.OriginalString).IsFeature)
+                targetSetupContainerContentPart.CreateRelationship(packagePartUri, TargetMode.Internal, "http://schemas.zenbefen.biz/setup-tooling/2014/container/relationships/content/feature+octet-stream");
             _logger.LogInfo(LogSource, String.Format("Created relationship from inventory part to {0}.", packagePartUri));
         }
         #endregion
@@ -856,7 +857,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 
             foreach (var partUri in partToDelete)
             {
-                sourceContainer.DeleteRelationship(partUri);
+                relationToDelete.DeleteRelationship(partUri);
             }
 
             if(sourceContainer.PartExists(deletePartUri))
@@ -1287,21 +1288,21 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
             // Summary: Update ref counter based on available,  deployed or activted
             switch(parentOldState)
             {
-            // An Available parent holds no counter, so leaving Available only increments. Only the
-            // Available to Running case also raises the uninstall counter, which
+            // A NotAvailable parent holds no counter, so leaving NotAvailable only increments. Only
+            // the NotAvailable to Activated case also raises the uninstall counter, which
             // GetUninstallPackageList reads later.
-            case PackageState.Available:
+            case PackageState.NotAvailable:
                 switch(parentNewState)
                 {
-                case PackageState.Available:
+                case PackageState.NotAvailable:
                     break;
-                case PackageState.Deployed:
+                case PackageState.Available:
                     package.IncrementRefCounterAvailable();
                     break;
-                case PackageState.Activated:
+                case PackageState.Deployed:
                     package.IncrementRefCounterDeployed();
                     break;
-                case PackageState.Running:
+                case PackageState.Activated:
                     package.IncrementRefCounterActivated();
                     package.IncrementUninstallCounterActivated();
                     break;
@@ -1310,19 +1311,19 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
                     break;
                 }
                 break;
-            case PackageState.Deployed:
+            case PackageState.Available:
                 switch (parentNewState)
                 {
-                case PackageState.Deployed:
-                    break;
                 case PackageState.Available:
+                    break;
+                case PackageState.NotAvailable:
                     package.DecrementRefCounterAvailable();
                     break;
-                case PackageState.Activated:
+                case PackageState.Deployed:
                     package.IncrementRefCounterDeployed();
                     package.DecrementRefCounterAvailable();
                     break;
-                case PackageState.Running:
+                case PackageState.Activated:
                     package.IncrementRefCounterActivated();
                     package.DecrementRefCounterAvailable();
                     break;
@@ -1331,19 +1332,19 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
                 break;
             }
                 break;
-            case PackageState.Activated:
+            case PackageState.Deployed:
                 switch (parentNewState)
                 {
-                case PackageState.Activated:
+                case PackageState.Deployed:
                     break;
-                case PackageState.Available:
+                case PackageState.NotAvailable:
                     package.DecrementRefCounterDeployed();
                     break;
-                case PackageState.Deployed:
+                case PackageState.Available:
                     package.IncrementRefCounterAvailable();
                     package.DecrementRefCounterDeployed();
                     break;
-                case PackageState.Running:
+                case PackageState.Activated:
                     package.IncrementRefCounterActivated();
                     package.DecrementRefCounterDeployed();
                     break;
@@ -1352,21 +1353,21 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
                     break;
                 }
                 break;
-            // Leaving Running does not decrement the uninstall counter. That counter is consumed
+            // Leaving Activated does not decrement the uninstall counter. That counter is consumed
             // only by GetUninstallPackageList.
-            case PackageState.Running:
+            case PackageState.Activated:
                 switch (parentNewState)
                 {
-                case PackageState.Running:
+                case PackageState.Activated:
                     break;
-                case PackageState.Available:
+                case PackageState.NotAvailable:
                     package.DecrementRefCounterActivated();
                     break;
-                case PackageState.Deployed:
+                case PackageState.Available:
                     package.IncrementRefCounterAvailable();
                     package.DecrementRefCounterActivated();
                     break;
-                case PackageState.Activated:
+                case PackageState.Deployed:
                     package.IncrementRefCounterDeployed();
                     package.DecrementRefCounterActivated();
                     break;
@@ -1431,8 +1432,8 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
                     foreach (var version in InventoryDatabase[ident].Keys)
                     {
                         var package = InventoryDatabase[ident][version];
-                        if (package.NewState == PackageState.Running ||
-                            package.State == PackageState.Running && package.NewState == PackageState.UNKNOWN)
+                        if (package.NewState == PackageState.Activated ||
+                            package.State == PackageState.Activated && package.NewState == PackageState.UNKNOWN)
                         {
                             if (firstVersion != String.Empty)
                                 throw new ContainerStatus(StatusType.warning, new ContainerException(String.Format("Selection requires versions {0} and {1} of package '{2}'.", firstVersion, version, package.Title)), 51, "Invalid feature selection! Please change selected features.");
@@ -1456,9 +1457,9 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
             // increments down only once per counter type.
             var setupPackages = new Dictionary<PackageState, List<string /*identifier versionname*/>>();
 
+            setupPackages[PackageState.Available] = new List<string>();
             setupPackages[PackageState.Deployed] = new List<string>();
             setupPackages[PackageState.Activated] = new List<string>();
-            setupPackages[PackageState.Running] = new List<string>();
 
             // For all packages check
             foreach (var identDic in InventoryDatabase)
@@ -1471,22 +1472,22 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
                         var needUpdate = false;
                         switch (versionDic.Value.State)
                         {
-                        case PackageState.Deployed:
+                        case PackageState.Available:
                             // InitRefCounter overwrites the value rather than adding to it. If
                             // this feature was already reached as a dependency of an earlier
                             // feature, its count from that walk is replaced by 1.
                             versionDic.Value.InitRefCounterAvailable(1);
                             needUpdate = true;
                             break;
-                        case PackageState.Activated:
+                        case PackageState.Deployed:
                             versionDic.Value.InitRefCounterDeployed(1);
                             needUpdate = true;
                             break;
-                        case PackageState.Running:
+                        case PackageState.Activated:
                             versionDic.Value.InitRefCounterActivated(1);
                             needUpdate = true;
                             break;
-                        case PackageState.Available:
+                        case PackageState.NotAvailable:
                             // no ref counter
                             break;
                         default:
@@ -1522,24 +1523,24 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
                 string uniqueIdent = dependentPackage.Identifier + dependentPackage.Version;
 
                 ////////////////////////////////////////////////////////////////////////////////////////
-                // update counters in packages based on deployed, activated or running
+                // update counters in packages based on available, deployed or activated
                 ////////////////////////////////////////////////////////////////////////////////////////
                 foundMatch = false;
                 switch (counterType)
                 {
-                case PackageState.Deployed:
+                case PackageState.Available:
                     // The dependent package's counter always rises by one for each referencing
                     // parent. Only the walk further down is guarded by the visited set.
                     dependentPackage.InitRefCounterAvailable(dependentPackage.RefCounterAvailable + 1);
+                    foundMatch = (packagesWithUpdatedChildren[PackageState.Available].Contains(uniqueIdent) == false);
+                    break;
+                case PackageState.Deployed:
+                    dependentPackage.InitRefCounterDeployed(dependentPackage.RefCounterDeployed + 1);
                     foundMatch = (packagesWithUpdatedChildren[PackageState.Deployed].Contains(uniqueIdent) == false);
                     break;
                 case PackageState.Activated:
-                    dependentPackage.InitRefCounterDeployed(dependentPackage.RefCounterDeployed + 1);
-                    foundMatch = (packagesWithUpdatedChildren[PackageState.Activated].Contains(uniqueIdent) == false);
-                    break;
-                case PackageState.Running:
                     dependentPackage.InitRefCounterActivated(dependentPackage.RefCounterActivated + 1);
-                    foundMatch = (packagesWithUpdatedChildren[PackageState.Running].Contains(uniqueIdent) == false);
+                    foundMatch = (packagesWithUpdatedChildren[PackageState.Activated].Contains(uniqueIdent) == false);
                     break;
                 }
 
@@ -1867,10 +1868,10 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
             var currentVersion = String.Empty;
             foreach(var version in versionlist)
             {
-                // An Activated or Running version wins at once. Otherwise the loop keeps the
+                // A Deployed or Activated version wins at once. Otherwise the loop keeps the
                 // highest version seen so far, and a later active version can still replace a
                 // higher inactive one.
-                if(allVersionsOfPackage[version].State == PackageState.Activated || allVersionsOfPackage[version].State == PackageState.Running)
+                if(allVersionsOfPackage[version].State == PackageState.Deployed || allVersionsOfPackage[version].State == PackageState.Activated)
                 {
                     currentVersion = version;
                     break;

@@ -170,7 +170,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions.InstallationCleaner
                         // whole inventory rebuild. A two-part value such as "2.1" yields Build and
                         // Revision of -1.
                         var ver = Version.Parse(dataContainter.PackageProperties.Version);
-                        retVal.Version = new VersionType()
+                        retVal.Version = new XML.VersionType()
                         {
                             Major = ver.Major,
                             Minor = ver.Minor,

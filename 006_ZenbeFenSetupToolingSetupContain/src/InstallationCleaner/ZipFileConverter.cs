@@ -1,5 +1,4 @@
 using BaseDefinitions;
-using ZenbeFen.SetupTooling.DbC;
 using ZenbeFen.SetupTooling.Interfaces;
 using ZenbeFen.SetupTooling.XML;
 using Ionic.Zip;

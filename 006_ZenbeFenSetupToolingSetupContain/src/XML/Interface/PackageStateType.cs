@@ -19,5 +19,20 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions.XML.Interface {
         
         /// <remarks/>
         activated,
+        
+        /// <summary>
+        /// Name of notavailable in other versions of the schema.
+        /// </summary>
+        notinstalled = notavailable,
+        
+        /// <summary>
+        /// Name of deployed in other versions of the schema.
+        /// </summary>
+        installed = deployed,
+        
+        /// <summary>
+        /// Name of notavailable for a package that is no longer in the container.
+        /// </summary>
+        missing = notavailable,
     }
 }
