@@ -64,7 +64,7 @@ namespace ZenbeFen.Components.CoDIA.DMC.DeviceModel
                 new DependencyAttribute(typeof(CalculateKFloatUnitEnumList), "$.Parameters.P_IN_MainUnit"),
                 new DynamicUnitAttribute(),
                 new ConstantHelpAttribute("DeviceModelResources", "3138", "5dc93d84-2736-4710-a262-2cc070cabc54", "Obere Bereichsgrenze", "3138"),
-                new ConstantLabelAttribute("DeviceModelResources", "4542", "869c1e50-c94a-4ebe-84cd-352202716fd3", "Ausgang 1 0/4 mA Wert", "4542"),
+                new ConstantLabelAttribute("DeviceModelResources", "4543", "e46a6766-0c81-482d-a042-b35e2264489c", "Ausgang 1 20 mA Wert", "4543"),
                 new ConstraintAttribute(typeof(P_MiR_LowerRange1_Check), "$.Parameters.P_IN_MainUnit"),
                 new RefreshParametersAttribute("$.Parameters.P_AOUT_LowerRange1", "$.Parameters.P_AOUT_UpperRange1", "$.Parameters.P_DI_LowerRange1", "$.Parameters.P_MiR_LowerRange1", "$.Parameters.P_MiR_UpperRange1")
             };

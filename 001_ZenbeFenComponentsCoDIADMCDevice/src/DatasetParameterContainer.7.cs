@@ -181,7 +181,7 @@ namespace ZenbeFen.Components.CoDIA.DMC.DeviceModel {
 
             return_v[5] = new global::CoDIA.Extension.Frameworks.DataObjects.RulesAndDependencies.ConstraintAttribute(typeof(global::CoDIA.Extension.Frameworks.DataObjects.Constraints.StringRegexValidationMatchRule));
 
-            return_v[6] = new global::CoDIA.Extension.Frameworks.DataObjects.Attributes.ConstantHelpAttribute("DeviceModelResources", "1986", "c756c291-5009-40e1-aff5-f74c2b0a6f66", "Firmware version", "1986");
+            return_v[6] = new global::CoDIA.Extension.Frameworks.DataObjects.Attributes.ConstantHelpAttribute("DeviceModelResources", "4572", "fbd2d80a-325d-46b9-9a36-ae49e0a7f23c", "Hardware Version", "4572");
 
             return_v[7] = new global::CoDIA.Extension.Frameworks.DataObjects.Attributes.ConstantLabelAttribute("DeviceModelResources", "4572", "fbd2d80a-325d-46b9-9a36-ae49e0a7f23c", "Hardware Version", "4572");
 

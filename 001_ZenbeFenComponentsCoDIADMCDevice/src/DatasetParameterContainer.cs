@@ -1,14 +1,14 @@
 namespace ZenbeFen.Components.CoDIA.DMC.DeviceModel
 {
-    using CoDIA.Extension.Frameworks.DataObjects;
-    using CoDIA.Extension.Frameworks.DataObjects.Facades;
-    using CoDIA.Extension.Frameworks.DataObjects.Framework;
-    using CoDIA.Extension.Frameworks.DataObjects.MetaData;
-    using CoDIA.Extension.Frameworks.DataObjects.Validation;
-    using CoDIA.Extension.Frameworks.EDDDataObjects.Attributes;
-    using CoDIA.Extension.Frameworks.EDDDataObjects.DataObjects;
-    using CoDIA.Extension.Frameworks.EDDDataObjects.Framework;
-    using CoDIA.Extension.Frameworks.EDDDataObjects.VariableAttributeKeys;
+    using global::CoDIA.Extension.Frameworks.DataObjects;
+    using global::CoDIA.Extension.Frameworks.DataObjects.Facades;
+    using global::CoDIA.Extension.Frameworks.DataObjects.Framework;
+    using global::CoDIA.Extension.Frameworks.DataObjects.MetaData;
+    using global::CoDIA.Extension.Frameworks.DataObjects.Validation;
+    using global::CoDIA.Extension.Frameworks.EDDDataObjects.Attributes;
+    using global::CoDIA.Extension.Frameworks.EDDDataObjects.DataObjects;
+    using global::CoDIA.Extension.Frameworks.EDDDataObjects.Framework;
+    using global::CoDIA.Extension.Frameworks.EDDDataObjects.VariableAttributeKeys;
 
     // containers
     public partial class DatasetParameterContainer : DataObjectContainerBase
@@ -125,6 +125,25 @@ namespace ZenbeFen.Components.CoDIA.DMC.DeviceModel
         public EDDFloatDataObject P_OPTIME_TimeOver_5C = new EDDFloatDataObject(OPTIME_TimeOver_5C_Attributes);
         public EDDFloatDataObject P_OPTIME_TimeOver_80C = new EDDFloatDataObject(OPTIME_TimeOver_80C_Attributes);
         public EDDStringEUCDataObject P_Recent_Diag = new EDDStringEUCDataObject(Recent_Diag_Attributes);
+        /// <summary>
+        /// One container per relay, filled by the framework; paths read them as P_Relay_X[i].Value.
+        /// </summary>
+        [DataObjectContainerArray(2)]
+        public P_Relay_Assign_Container[] P_Relay_Assign;
+        [DataObjectContainerArray(2)]
+        public P_Relay_Delay_Container[] P_Relay_Delay;
+        [DataObjectContainerArray(2)]
+        public P_Relay_Function_Container[] P_Relay_Function;
+        [DataObjectContainerArray(2)]
+        public P_Relay_Hysteresis_Container[] P_Relay_Hysteresis;
+        [DataObjectContainerArray(2)]
+        public P_Relay_Mode_Container[] P_Relay_Mode;
+        [DataObjectContainerArray(2)]
+        public P_Relay_SetPoint_Container[] P_Relay_SetPoint;
+        [DataObjectContainerArray(2)]
+        public P_Relay_SetPoint2_Container[] P_Relay_SetPoint2;
+        [DataObjectContainerArray(2)]
+        public P_Relay_Unit_Container[] P_Relay_Unit;
         public EDDEnumerated16DataObject P_Reset = new EDDEnumerated16DataObject(Reset_Attributes);
         public EDDEnumerated16DataObject P_ResetDevice = new EDDEnumerated16DataObject(ResetDevice_Attributes);
         public EDDStringEUCDataObject P_SENS_DeviceOrderIden = new EDDStringEUCDataObject(SENS_DeviceOrderIden_Attributes);

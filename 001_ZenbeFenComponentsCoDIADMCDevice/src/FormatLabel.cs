@@ -54,7 +54,7 @@ namespace ZenbeFen.Components.CoDIA.DMC.DeviceModel
 
         /// <summary>
         /// With one argument, the default text of the TXT_ACTIVE resource is appended to it. With
-        /// two or three, the first is kept, the suffix goes on the second, and a third is dropped.
+        /// two or three, the suffix goes on the second and the others are kept.
         /// Any other count leaves the label unchanged. Always returns true.
         /// </summary>
         public bool AddActiveToMenu(EDDMenuDataObject target)
@@ -75,7 +75,9 @@ namespace ZenbeFen.Components.CoDIA.DMC.DeviceModel
                         {
                             LocalizedStringValue to = new LocalizedStringValue("DeviceModelResources", "TXT_ACTIVE", "cb020458-f887-4965-810e-e7d3693754c4", "(aktiv)", "-");
                             string active2 = target.Label.StringArgs[1].ToString() + " " + to.DefaultText;
-                            target.Label = new LocalizedStringValue(target.Label.ResourceNamespace, target.Label.Id, target.Label.Uuid, target.Label.DefaultText, "-",  target.Label.StringArgs[0], active2);
+                            object[] args = (object[])target.Label.StringArgs.Clone();
+                            args[1] = active2;
+                            target.Label = new LocalizedStringValue(target.Label.ResourceNamespace, target.Label.Id, target.Label.Uuid, target.Label.DefaultText, "-", args);
                             break;
                         }
                 }
