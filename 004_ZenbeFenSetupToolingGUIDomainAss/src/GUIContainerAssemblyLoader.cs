@@ -121,7 +121,9 @@ namespace ZenbeFen.SetupTooling.GUIDomainAssemblyLoader
                     PropertyInfo propInfo = this.ContainerAssemblyType.GetProperty(GUIContainerAssemblyLoader.ContainerAssemblyMembers.PropertyAssemblyVersion);
                     if (propInfo != null)
                     {
-                        assemblyVersion = propInfo.GetValue(this.ContainerAssemblyInstance, null) as Version;
+                        // The getter is invoked as a method: Mono reads a property of a remote
+                        // object through GetValue on the local proxy instead of the remote object.
+                        assemblyVersion = propInfo.GetGetMethod().Invoke(this.ContainerAssemblyInstance, null) as Version;
                         if (assemblyVersion == null)
                         {
                             assemblyVersion = new Version(DefaultAssemblyVersionStr);

@@ -1036,26 +1036,27 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 			this._logger.LogInfo(_logSource, "Verify of SetupContainer starts execution.");
 			// Verify is split into progress bands: relations 0..20, base container at 20, setup
 			// container 21..22, package base containers 22..40, package tree 40..100. Each stage
-			// runs only if all earlier ones succeeded.
+			// runs only if the earlier ones found nothing: a finding passes IsSuccess, so the status
+			// code decides.
 			ContainerStatus status = this.VerifyPackageRelations(callbackNotification, 0, _VerifyProgressBaseContainer);
 			
 			// Verify the VirtualSetupContainer content
-			if (status.IsSuccess())
+			if (status.StatusCode == 0)
 			{
 				status = this.VerifyBaseContainer(callbackNotification, this._virtualSetupContainer.TargetSetupContainer, "/assembly/SetupTooling.SetupContainerFunctions.dll", "SetupContainer", _VerifyProgressBaseContainer);
 			}
 
-			if (status.IsSuccess())
+			if (status.StatusCode == 0)
 			{
 				status = this.VerifySetupContainer(callbackNotification, _VerifyProgressSetupContainer, _VerifyProgressPackageBaseContainers);
 			}
 			
-			if (status.IsSuccess())
+			if (status.StatusCode == 0)
 			{
 				status = this.VerifyPackageBaseContainers(callbackNotification, _VerifyProgressPackageBaseContainers, _VerifyProgressPackageTree);
 			}
 
-			if (status.IsSuccess())
+			if (status.StatusCode == 0)
 			{
 				status = this.VerifyPackageTree(callbackNotification, _VerifyProgressPackageTree, 100);
 			}
