@@ -136,29 +136,38 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 			// Repair the installation if the target setup container can be opened for writing
 			if (this.IsSetupContainerReadableWritable(targetSetupContainer))
 			{
-				this._logger.LogDebug(this._logSource, "Repair installation");
-				string setupContainerIdentifier = "EH.DTMlibrary";
-				// Without a source container the fixed identifier above is passed to the inventory
-				// repair.
-				if (!string.IsNullOrWhiteSpace(sourceSetupContainer))
+				// A repair step that throws ends the repair with a status; the deletions below still
+				// run.
+				try
 				{
-					using (Package sourcePackage = Package.Open(sourceSetupContainer, FileMode.Open, FileAccess.Read))
+					this._logger.LogDebug(this._logSource, "Repair installation");
+					string setupContainerIdentifier = "EH.DTMlibrary";
+					// Without a source container the fixed identifier above is passed to the inventory
+					// repair.
+					if (!string.IsNullOrWhiteSpace(sourceSetupContainer))
 					{
-						setupContainerIdentifier = sourcePackage.PackageProperties.Identifier;
+						using (Package sourcePackage = Package.Open(sourceSetupContainer, FileMode.Open, FileAccess.Read))
+						{
+							setupContainerIdentifier = sourcePackage.PackageProperties.Identifier;
+						}
+					}
+
+					InstallationCleaner.InventoryRepairer inventoryRepairer = new InstallationCleaner.InventoryRepairer(this._logger, targetSetupContainer);
+					// The container repair runs only when the inventory repair returns 0. Any other
+					// result skips it without changing the status.
+					if (inventoryRepairer.Repair(setupContainerIdentifier) == 0)
+					{
+						this._logger.LogDebug(this._logSource, "Repair container");
+						InstallationCleaner.ContainerRepairer containerRepairer = new InstallationCleaner.ContainerRepairer(this._logger);
+						if (containerRepairer.Repair(targetSetupContainer, callbackNotification) != 0)
+						{
+							status = new ContainerStatus(XST.StatusType.Failure, 53, "Container cannot be repaired!");
+						}
 					}
 				}
-
-				InstallationCleaner.InventoryRepairer inventoryRepairer = new InstallationCleaner.InventoryRepairer(this._logger, targetSetupContainer);
-				// The container repair runs only when the inventory repair returns 0. Any other
-				// result skips it without changing the status.
-				if (inventoryRepairer.Repair(setupContainerIdentifier) == 0)
+				catch (Exception ex)
 				{
-					this._logger.LogDebug(this._logSource, "Repair container");
-					InstallationCleaner.ContainerRepairer containerRepairer = new InstallationCleaner.ContainerRepairer(this._logger);
-					if (containerRepairer.Repair(targetSetupContainer, callbackNotification) != 0)
-					{
-						status = new ContainerStatus(XST.StatusType.Failure, 53, "Container cannot be repaired!");
-					}
+					status = new ContainerStatus(XST.StatusType.Failure, ContainerStatus.CreateFromException(ex), 53, "Container cannot be repaired!");
 				}
 			}
 

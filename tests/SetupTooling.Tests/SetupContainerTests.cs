@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.IO.Compression;
 using System.IO.Packaging;
 using Microsoft.Win32;
 using Xunit;
@@ -275,6 +276,78 @@ namespace SetupTooling.Tests
 
             Assert.False(File.Exists(Hello));
             Assert.Null(RegistryValue());
+            Assert.False(File.Exists(Target));
+        }
+
+        private bool Cleanup(string source, out string status)
+        {
+            ISetupContainerExt setup = new BusinessObject((object)_logger);
+            return setup.Cleanup(_logger, Target, source, 1033, _notifications.Add, out status);
+        }
+
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void CleanupRemovesABrokenInstallation(bool plainZip)
+        {
+            string source = BuildSource(false);
+            ISetupContainer setup = Open(source);
+            Select(setup, PackageStateType.activated);
+            Install(setup);
+            setup.Close();
+            if (plainZip)
+            {
+                string zip = Target + ".zip";
+                using (ZipArchive from = ZipFile.OpenRead(Target))
+                using (ZipArchive to = ZipFile.Open(zip, ZipArchiveMode.Create))
+                {
+                    foreach (ZipArchiveEntry entry in from.Entries)
+                    {
+                        if (!entry.FullName.Contains("_rels") && !entry.FullName.StartsWith("package/") && entry.FullName != "content/inventory.xml")
+                        {
+                            using (Stream input = entry.Open(), output = to.CreateEntry(entry.FullName).Open())
+                            {
+                                input.CopyTo(output);
+                            }
+                        }
+                    }
+                }
+                File.Delete(Target);
+                File.Move(zip, Target);
+            }
+            else
+            {
+                using (Package target = Package.Open(Target, FileMode.Open, FileAccess.ReadWrite))
+                {
+                    target.DeletePart(new Uri("/content/inventory.xml", UriKind.Relative));
+                }
+            }
+
+            string status;
+            Assert.True(Cleanup(source, out status), status);
+            Assert.False(File.Exists(Hello));
+            Assert.Null(RegistryValue());
+            Assert.False(Directory.Exists(Path.Combine(_folder, "target", "DeployedPackages")));
+            Assert.False(File.Exists(Target));
+        }
+
+        [Theory]
+        [InlineData(false, 0u)]
+        [InlineData(true, 53u)]
+        public void CleanupReportsAStatusInsteadOfThrowing(bool brokenPackage, uint code)
+        {
+            if (brokenPackage)
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(Target));
+                using (Package target = Package.Open(Target, FileMode.Create, FileAccess.ReadWrite))
+                {
+                    ContainerBuilder.AddPart(target, null, "/content/data/broken.cntz", ContainerBuilder.Binary, new byte[] { 1, 2, 3 }, "content/data+octet-stream");
+                }
+            }
+
+            string status;
+            Cleanup(null, out status);
+            Assert.Equal(code, Status(status).StatusCode);
             Assert.False(File.Exists(Target));
         }
     }

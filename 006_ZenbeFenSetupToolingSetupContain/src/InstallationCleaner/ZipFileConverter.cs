@@ -40,6 +40,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions.InstallationCleaner
         /// The parent properties file name
         /// </summary>
         private const string ParentPropertiesFileName = "properties/parent-properties.xml";
+        private const string PropertiesFileName = "properties/properties.xml";
         /// <summary>
         /// The assembly description file name
         /// </summary>
@@ -169,7 +170,21 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions.InstallationCleaner
                                                          TargetMode.Internal,
                                                          "http://schemas.zenbefen.biz/setup-tooling/2014/container/relationships/description+xml");
                         }   //  if (File.Exists(descriptionFullFilename))
-                        // Container Description Properties
+                        // Container Description Properties; a target keeps the merged properties in
+                        // the first properties part, which may be properties.xml
+                        string propertiesFullFilename = Path.Combine(tempDirectory, ZipFileConverter.PropertiesFileName);
+                        if (File.Exists(propertiesFullFilename))
+                        {
+                            OPCBuilderHelper.AddPart(openPC,
+                                                     "/properties/properties.xml",
+                                                     "application/setup-tooling.container.description-properties+xml",
+                                                     propertiesFullFilename);
+                            OPCBuilderHelper.AddRelation(openPC,
+                                                         "/properties/description.xml",
+                                                         "/properties/properties.xml",
+                                                         TargetMode.Internal,
+                                                         "http://schemas.zenbefen.biz/setup-tooling/2014/container/relationships/description-properties+xml");
+                        }   //  if (File.Exists(propertiesFullFilename))
                         string parentPropertiesFullFilename = Path.Combine(tempDirectory, ZipFileConverter.ParentPropertiesFileName);
                         // This relationship's source is the description part, so without a
                         // description the AddRelation call throws in GetPart.
