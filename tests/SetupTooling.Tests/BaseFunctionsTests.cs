@@ -4,6 +4,7 @@ using System.IO.Packaging;
 using System.Text;
 using Xunit;
 using ZenbeFen.SetupTooling;
+using ZenbeFen.SetupTooling.Examples;
 using ZenbeFen.SetupTooling.XML;
 using ZenbeFen.SetupTooling.XML.Properties;
 using ZenbeFen.SetupTooling.XML.Status;
@@ -69,45 +70,29 @@ namespace SetupTooling.Tests
         }
 
         [Theory]
-        [InlineData(true, 0u)]
-        [InlineData(false, 20u)]
-        public void BaseContainerIsVerified(bool withInventory, uint expectedCode)
+        [InlineData(null, 0u)]
+        [InlineData("/content/inventory.xml", 20u)]
+        public void BaseContainerIsVerified(string missingPart, uint expectedCode)
         {
-            var stream = new MemoryStream();
-            using (Package package = Package.Open(stream, FileMode.Create, FileAccess.ReadWrite))
+            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".setup");
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
+            ContainerBuilder.BuildSetupContainer(path, Path.Combine(bin, "demo", "setup"), "test.container", "Test", "1.0.0.0", bin);
+            try
             {
-                package.PackageProperties.Identifier = "test.container";
-                package.PackageProperties.Title = "Test";
-                package.PackageProperties.Version = "1.0.0.0";
-                Relate(package, "/properties/description.xml", "application/setup-tooling.container.description+xml", "description+xml");
-                if (withInventory)
+                using (Package package = Package.Open(path, FileMode.Open, FileAccess.ReadWrite))
                 {
-                    Relate(package, "/content/inventory.xml", "application/setup-tooling.container.content.inventory+xml", "content/inventory+xml");
+                    if (missingPart != null)
+                    {
+                        package.DeletePart(new Uri(missingPart, UriKind.Relative));
+                    }
+                    ContainerStatus status = ContainerFunctions.VerifyBaseContainer(null, new TestLogger(), "test", package, "/assembly/SetupTooling.SetupContainerFunctions.dll", "SetupContainer");
+                    Assert.Equal(expectedCode, status.StatusCode);
                 }
-                PackagePart description = Relate(package, "/assembly/assembly-description.xml", "application/setup-tooling.container.assembly-description+xml", "assembly-description+xml");
-                PackagePart assembly = package.CreatePart(new Uri("/assembly/Business.dll", UriKind.Relative), "application/octet-stream");
-                description.CreateRelationship(assembly.Uri, TargetMode.Internal, Relationship + "assembly+octet-stream");
-                assembly.CreateRelationship(new Uri("/assembly/Dependency.dll", UriKind.Relative), TargetMode.Internal, Relationship + "content/assembly/dependencies+octet-stream");
             }
-
-            using (Package package = Package.Open(stream, FileMode.Open, FileAccess.Read))
+            finally
             {
-                ContainerStatus status = ContainerFunctions.VerifyBaseContainer(null, new TestLogger(), "test", package, "/assembly/Business.dll", "SetupContainer");
-                Assert.Equal(expectedCode, status.StatusCode);
+                File.Delete(path);
             }
-        }
-
-        private const string Relationship = "http://schemas.zenbefen.biz/setup-tooling/2014/container/relationships/";
-
-        private static PackagePart Relate(Package package, string uri, string contentType, string relationship)
-        {
-            PackagePart part = package.CreatePart(new Uri(uri, UriKind.Relative), contentType);
-            using (var writer = new StreamWriter(part.GetStream()))
-            {
-                writer.Write("<root/>");
-            }
-            package.CreateRelationship(part.Uri, TargetMode.Internal, Relationship + relationship);
-            return part;
         }
     }
 }
