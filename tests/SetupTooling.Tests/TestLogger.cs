@@ -1,6 +1,10 @@
 using System.Collections.Generic;
 using ZenbeFen.SetupTooling.Interfaces;
 
+// The container loader unpacks itself into one temp folder per loader build and the setup runs
+// share the registry, so the tests run one after another.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace SetupTooling.Tests
 {
     /// <summary>
