@@ -305,11 +305,12 @@ namespace ZenbeFen.SetupTooling.PackageFunctions
 			string path = FilePath(file);
 			Func<bool> apply = null;
 			Func<bool> undo = null;
-			switch (_inventory.RegistrationType(contentTarget))
+			RegistrationFileType registration = _inventory.RegistrationType(contentTarget);
+			switch (registration)
 			{
 				case RegistrationFileType.ManagedAssembly:
 				case RegistrationFileType.ManagedAssemblyInGAC:
-					bool inGAC = _inventory.RegistrationType(contentTarget) == RegistrationFileType.ManagedAssemblyInGAC;
+					bool inGAC = registration == RegistrationFileType.ManagedAssemblyInGAC;
 					apply = () => RegistrationHelper.RegisterInteropAssembly(path, inGAC, _assemblyLoaderPath);
 					undo = () => RegistrationHelper.UnregisterInteropAssembly(path, inGAC, _assemblyLoaderPath);
 					break;

@@ -27,7 +27,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions.Localization
     /// </summary>
     public ContainerStatus LocalizeContainerStatus(ContainerStatus status)
     {
-      string text = status.IsSuccess() && status.StatusCode == 0 ? null : _resourceManager.GetString("Message" + status.StatusCode, _culture);
+      string text = status.StatusCode == 0 ? null : _resourceManager.GetString("Message" + status.StatusCode, _culture);
       if (text == null)
       {
         return status;
