@@ -448,12 +448,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 			ContainerStatus status = ContainerStatus.Success;
 			this._logger.LogInfo(this._logSource, "GetSetupProperties");
 
-            this._logger.LogWarn(this._logSource, "Not implemented function GetSetupProperties was called!");
-
-			List<XPP.PropertyType> propertyList = new List<XPP.PropertyType>();
-			XPP.ContainerProperties containerProperties = new XPP.ContainerProperties();
-			containerProperties.Properties = propertyList.ToArray();
-			xmlSetupProperties = XH.XMLHelper.Serialize(containerProperties, typeof(XPP.ContainerProperties));
+			xmlSetupProperties = this._virtualSetupContainer.PropertiesManager.ToContainerProperties();
 
 			xmlSetupStatus = GetXMLSetupStatus(status);
 			return status.IsSuccess();

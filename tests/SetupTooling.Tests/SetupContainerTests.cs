@@ -154,6 +154,17 @@ namespace SetupTooling.Tests
         }
 
         [Fact]
+        public void GetSetupPropertiesReturnsTheSetAndTheSystemPathProperties()
+        {
+            ISetupContainer setup = Open(BuildSource(false));
+            string xml, status;
+            Assert.True(setup.GetSetupProperties(out xml, out status), status);
+            PropertyType[] properties = ((ContainerProperties)XMLHelper.Deserialize(xml, typeof(ContainerProperties))).Properties;
+            Assert.Equal(Path.Combine(_folder, "install"), Array.Find(properties, p => p.Name == "InstallFolder").Value);
+            Assert.Contains(properties, p => p.Name == "ProgramFiles32");
+        }
+
+        [Fact]
         public void FeatureListShowsFeaturesAndSelectionPassesToRequiredPackages()
         {
             ISetupContainer setup = Open(BuildSource(true));
