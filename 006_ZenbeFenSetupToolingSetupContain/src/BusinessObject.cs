@@ -1708,6 +1708,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 									status = this.VerifyError(callbackNotification, string.Format("Failed to execute verify for package {0}. Message {1}", inventoryPackage.URI, ex.ToString()));
 								}
 							}
+							environment.Dispose();
 							break;
 
 						default:
@@ -1927,14 +1928,17 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 						status = this.VerifyError(callbackNotification, string.Format("Failed to look up package {0} with version {1}.", packageReference.Identifier, packageReference.Version));
 						packageIndexInformation.AllReferencesFound = false;
 					}
-					else if (!referencedInformation.AllReferencesFound)
+					else
 					{
 						referencedInformation.IsReferenced = true;
-						ContainerStatus checkStatus = CheckReferences(callbackNotification, packageIndex, referencedInformation);
-						if (checkStatus.StatusCode != 0)
+						if (!referencedInformation.AllReferencesFound || referencedInformation.IsChecked)
 						{
-							status = checkStatus;
-							packageIndexInformation.AllReferencesFound = false;
+							ContainerStatus checkStatus = CheckReferences(callbackNotification, packageIndex, referencedInformation);
+							if (checkStatus.StatusCode != 0)
+							{
+								status = checkStatus;
+								packageIndexInformation.AllReferencesFound = false;
+							}
 						}
 					}
 				}
@@ -1999,7 +2003,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 						}
 						// The index build stops at the first failure, because later phases need a
 						// complete index.
-						if (!status.IsSuccess())
+						if (status.StatusCode != 0)
 						{
 							break;
 						}
@@ -2007,7 +2011,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 				}
 			}
 
-			if (status.IsSuccess())
+			if (status.StatusCode == 0)
 			{
 				Packaging.PackageRelationshipCollection packageRelationshipCollection = inventoryPart.GetRelationshipsByType("http://schemas.zenbefen.biz/setup-tooling/2014/container/relationships/content/feature+octet-stream");
 				int numberOfSetupFeatures = this.NumberOfRelationships(packageRelationshipCollection);
@@ -2021,7 +2025,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 						step += _StepPrecision;
 
 						status = this.SetFeatureFlag(callbackNotification, packageRelationship, packageIndex);
-						if (!status.IsSuccess())
+						if (status.StatusCode != 0)
 						{
 							break;
 						}
@@ -2029,7 +2033,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 				}
 			}
 
-			if (status.IsSuccess())
+			if (status.StatusCode == 0)
 			{
 				int checkReferencesAll;
 				int step = this.StepProgress(_VerifyStepStartCheckReference, _VerifyStepStartCheckUnReferencedPackage, packageIndex.Count, out checkReferencesAll);
@@ -2042,19 +2046,19 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 					foreach (PackageIndexInformation packageIndexInformation in packageVersionList)
 					{
 						status = this.CheckReferences(callbackNotification, packageIndex, packageIndexInformation);
-						if (!status.IsSuccess())
+						if (status.StatusCode != 0)
 						{
 							break;
 						}
 					}
-					if (!status.IsSuccess())
+					if (status.StatusCode != 0)
 					{
 						break;
 					}
 				}
 			}
 
-			if (status.IsSuccess())
+			if (status.StatusCode == 0)
 			{
 				int finalCheckAll;
 				int step = this.StepProgress(_VerifyStepStartCheckUnReferencedPackage, _StepPrecision, packageIndex.Count, out finalCheckAll);
@@ -2067,12 +2071,12 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 					foreach (PackageIndexInformation packageIndexInformation in packageVersionList)
 					{
 						status = CheckReferences(callbackNotification, packageIndex, packageIndexInformation);
-						if (!status.IsSuccess())
+						if (status.StatusCode != 0)
 						{
 							break;
 						}
 					}
-					if (!status.IsSuccess())
+					if (status.StatusCode != 0)
 					{
 						break;
 					}
@@ -2081,7 +2085,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 
 			// Every package must be a feature or reached through a reference. All offenders are
 			// reported, and the last one is the status returned.
-			if (status.IsSuccess())
+			if (status.StatusCode == 0)
 			{
 				foreach (List<PackageIndexInformation> packageVersionList in packageIndex.Values)
 				{
@@ -2094,7 +2098,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 					}
 				}
 			}
-			if (status.IsSuccess())
+			if (status.StatusCode == 0)
 			{
 				status = this.VerifyPackageInventory(callbackNotification, packageIndex);
 			}
@@ -2732,6 +2736,10 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 					this.SetExecutionFailedStatus(environment, 11, environment.Status);
 					success = false;
 				}
+				else
+				{
+					this.SetInventoryState(environment, XML.PackageStateType.deployed);
+				}
 
 				if (!success)
 				{
@@ -2850,10 +2858,10 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 		bool DeactivatePackage(PackageActionEnvironment environment)
 		{
 			this._logger.LogInfo(this._logSource, string.Format("DeactivatePackage: {0}({1}, {2})\n", environment.PackageInformation.Title, environment.PackageInformation.Identifier, environment.PackageInformation.Version));
-			bool success = true;
+			bool success = false;
 
 			// Set install state to deployed
-			this.SetInventoryState(environment, XML.PackageStateType.available);
+			this.SetInventoryState(environment, XML.PackageStateType.deployed);
 
 			// Set the stream of the setup package
 			if (this.SetSetupPackageStream(environment, true))
@@ -2865,6 +2873,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 				using (CNBO.BusinessObject packageBO = new CNBO.BusinessObject(this._logger))
 				{
 					packageBO.Deactivate(environment.SetupPackageStream, containerProperties, _setupContainerAssemblyLoaderPath, out packageDeactivateReturn);
+					success = true;
 				}
 
 				// Evaluate returned setup container status
@@ -2872,6 +2881,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 				if (!environment.Status.IsSuccess())
 				{
 					this.SetExecutionFailedStatus(environment, 17, environment.Status);
+					success = false;
 				}
 			}
 			this._transactionLog.Add(new DeactivatePackageTransaction(environment.PackageInformation.Identifier, environment.PackageInformation.Version, success));

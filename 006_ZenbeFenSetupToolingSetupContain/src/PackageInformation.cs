@@ -489,13 +489,16 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
             case BaseDefinitions.PackageState.Available:
               calculatedActions.Add(BaseDefinitions.PackageAction.CopyPackage);
               break;
+            case BaseDefinitions.PackageState.Deployed:
+              calculatedActions.Add(BaseDefinitions.PackageAction.CopyPackage);
+              calculatedActions.Add(BaseDefinitions.PackageAction.DeployPackage);
+              break;
             case BaseDefinitions.PackageState.Activated:
               calculatedActions.Add(BaseDefinitions.PackageAction.CopyPackage);
               calculatedActions.Add(BaseDefinitions.PackageAction.DeployPackage);
               calculatedActions.Add(BaseDefinitions.PackageAction.ActivatePackage);
               break;
-            // Pairs not listed, including any transition into or out of Deployed, are reported as
-            // not supported.
+            // Pairs not listed are reported as not supported.
             default:
               DbC.NotSupported(this, string.Format(Resources.NotSupportedPackageState, State.ToString(), Title));
               break;
@@ -510,8 +513,32 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
             case BaseDefinitions.PackageState.NotAvailable:
               calculatedActions.Add(BaseDefinitions.PackageAction.RemovePackage);
               break;
+            case BaseDefinitions.PackageState.Deployed:
+              calculatedActions.Add(BaseDefinitions.PackageAction.DeployPackage);
+              break;
             case BaseDefinitions.PackageState.Activated:
               calculatedActions.Add(BaseDefinitions.PackageAction.DeployPackage);
+              calculatedActions.Add(BaseDefinitions.PackageAction.ActivatePackage);
+              break;
+            default:
+              DbC.NotSupported(this, string.Format(Resources.NotSupportedPackageState, State.ToString(), Title));
+              break;
+          }
+          break;
+        
+        case BaseDefinitions.PackageState.Deployed:
+          switch (NewState)
+          {
+            case BaseDefinitions.PackageState.Deployed:
+              break;
+            case BaseDefinitions.PackageState.NotAvailable:
+              calculatedActions.Add(BaseDefinitions.PackageAction.RemovePackage);
+              calculatedActions.Add(BaseDefinitions.PackageAction.CleanPackage);
+              break;
+            case BaseDefinitions.PackageState.Available:
+              calculatedActions.Add(BaseDefinitions.PackageAction.CleanPackage);
+              break;
+            case BaseDefinitions.PackageState.Activated:
               calculatedActions.Add(BaseDefinitions.PackageAction.ActivatePackage);
               break;
             default:
@@ -533,6 +560,9 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
             case BaseDefinitions.PackageState.Available:
               calculatedActions.Add(BaseDefinitions.PackageAction.DeactivatePackage);
               calculatedActions.Add(BaseDefinitions.PackageAction.CleanPackage);
+              break;
+            case BaseDefinitions.PackageState.Deployed:
+              calculatedActions.Add(BaseDefinitions.PackageAction.DeactivatePackage);
               break;
             default:
               DbC.NotSupported(this, string.Format(Resources.NotSupportedPackageState, State.ToString(), Title));

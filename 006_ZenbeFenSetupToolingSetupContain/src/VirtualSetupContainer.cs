@@ -101,7 +101,15 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
         public static VirtualSetupContainer Create(ISetupLogging logger, string sourceSetupContainer, string targetSetupContainer)
         {
             var virtualSetupContainer = new VirtualSetupContainer(logger);
-            virtualSetupContainer.Initialize(sourceSetupContainer, targetSetupContainer);
+            try
+            {
+                virtualSetupContainer.Initialize(sourceSetupContainer, targetSetupContainer);
+            }
+            catch
+            {
+                virtualSetupContainer.Dispose();
+                throw;
+            }
             return virtualSetupContainer;
         }
 
@@ -190,9 +198,9 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
                 else
                     throw new ContainerStatus(StatusType.error, 8, "Cannot find source setup container!");
             }
+            else if (_sourceSetupContainer != null)
+                Inventory = MergeContainer(_sourceSetupContainer, PackageLocation.source);
 
-            // The database is built even when no target path was given. In that case Inventory
-            // stays null and CreateInventoryDatabase throws a NullReferenceException.
             InitializeInventoryDatabase();
         }
 
@@ -637,6 +645,8 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
             // first remove old assembly
             Uri containerDescriptionAssemblyUri = PackUriHelper.CreatePartUri(new Uri("/assembly/assembly-description.xml", UriKind.Relative));
             DeletePackagePart(_targetSetupContainer, containerDescriptionAssemblyUri);
+            foreach (var relationship in _targetSetupContainer.GetRelationshipsByType("http://schemas.zenbefen.biz/setup-tooling/2014/container/relationships/assembly-description+xml").ToList())
+                _targetSetupContainer.DeleteRelationship(relationship.Id);
 
             // then add new assembly
             var partAssemblyDescription = ClonePackagePart(_sourceSetupContainer, _targetSetupContainer, containerDescriptionAssemblyUri);
@@ -698,8 +708,11 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
             //////////////////////////////////////////////////////
             // copy part streams and associated relationships from source to target
             //////////////////////////////////////////////////////
-            var stream = clonedPart.GetStream();
-            sourcePart.GetStream().CopyTo(stream);
+            using (var stream = clonedPart.GetStream())
+            using (var sourceStream = sourcePart.GetStream())
+            {
+                sourceStream.CopyTo(stream);
+            }
 
             foreach (PackageRelationship relationship in sourcePart.GetRelationships())
             {
@@ -784,7 +797,10 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
                         // Each retry opens a new source stream from its beginning. A partly
                         // written target stream is not rewound, so a retry after a partial copy
                         // appends to it.
-                        sourcePart.GetStream().CopyTo(targetStream);
+                        using (var sourceStream = sourcePart.GetStream())
+                        {
+                            sourceStream.CopyTo(targetStream);
+                        }
                         isCopiedStream = true;
                     }
                     catch (Exception exception)
@@ -1006,8 +1022,8 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
             //# Target Container Inventory
             //##########################################################################
             SetupContainerInventory targetContainerInventory = null;
+            using (Stream targetContainerInventoryStream = ContainerFunctions.GetContentPart(targetSetupContainer).GetStream())
             {
-                Stream targetContainerInventoryStream = ContainerFunctions.GetContentPart(targetSetupContainer).GetStream();
                 targetContainerInventory = XMLHelper.Deserialize(targetContainerInventoryStream, typeof(SetupContainerInventory)) as SetupContainerInventory;
                 DbC.Assert(null, targetContainerInventory != null, "Cannot serialize 'Target container inventory'");
             }
@@ -1016,8 +1032,8 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
             //# Source Container Inventory
             //##########################################################################
             SetupContainerInventory sourceContainerInventory = null;
+            using (Stream sourceContainerInventoryStream = ContainerFunctions.GetContentPart(sourceSetupContainer).GetStream())
             {
-                Stream sourceContainerInventoryStream = ContainerFunctions.GetContentPart(sourceSetupContainer).GetStream();
                 sourceContainerInventory = XMLHelper.Deserialize(sourceContainerInventoryStream, typeof(SetupContainerInventory)) as SetupContainerInventory;
                 DbC.Assert(null, sourceContainerInventory != null, "Cannot serialize 'Source container inventory'");
             }
@@ -1069,8 +1085,8 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
             //# Setup Container Inventory
             //##########################################################################
             SetupContainerInventory containerInventory = null;
+            using (Stream containerInventoryStream = ContainerFunctions.GetContentPart(setupContainer).GetStream())
             {
-                Stream containerInventoryStream = ContainerFunctions.GetContentPart(setupContainer).GetStream();
                 containerInventory = XMLHelper.Deserialize(containerInventoryStream, typeof(SetupContainerInventory)) as SetupContainerInventory;
                 DbC.Assert(null, containerInventory != null, "Cannot serialize 'Source container inventory'");
             }
@@ -1473,18 +1489,17 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
                         switch (versionDic.Value.State)
                         {
                         case PackageState.Available:
-                            // InitRefCounter overwrites the value rather than adding to it. If
-                            // this feature was already reached as a dependency of an earlier
-                            // feature, its count from that walk is replaced by 1.
-                            versionDic.Value.InitRefCounterAvailable(1);
+                            // The feature's own reference is added to any count it already got
+                            // as a dependency of an earlier feature.
+                            versionDic.Value.InitRefCounterAvailable(versionDic.Value.RefCounterAvailable + 1);
                             needUpdate = true;
                             break;
                         case PackageState.Deployed:
-                            versionDic.Value.InitRefCounterDeployed(1);
+                            versionDic.Value.InitRefCounterDeployed(versionDic.Value.RefCounterDeployed + 1);
                             needUpdate = true;
                             break;
                         case PackageState.Activated:
-                            versionDic.Value.InitRefCounterActivated(1);
+                            versionDic.Value.InitRefCounterActivated(versionDic.Value.RefCounterActivated + 1);
                             needUpdate = true;
                             break;
                         case PackageState.NotAvailable:
@@ -1883,6 +1898,8 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
             }
 
             // package which have been installed will not be undeployed, actually only the search for elements to be uninstalled is performed
+            if (IsExistsPackage(allVersionsOfPackage[currentVersion], ref packageList))
+                return;
             packageList.Add(allVersionsOfPackage[currentVersion]);
             // call function now for dependent package recursively if any exists
             foreach (var dependency in allVersionsOfPackage[currentVersion].Dependencies)

@@ -208,6 +208,77 @@ namespace SetupTooling.Tests
         }
 
         [Fact]
+        public void ADeployedSelectionDeploysWithoutActivatingAndIsActivatedLater()
+        {
+            string source = BuildSource(false);
+            ISetupContainer setup = Open(source);
+            Select(setup, PackageStateType.deployed);
+            Install(setup);
+            setup.Close();
+            Assert.True(File.Exists(Hello));
+            Assert.Null(RegistryValue());
+            Assert.Equal(ZenbeFen.SetupTooling.SetupContainerFunctions.XML.PackageStateType.deployed, Assert.Single(TargetInventory().Packages).State);
+
+            setup = Open(source);
+            Select(setup, PackageStateType.activated);
+            Install(setup);
+            setup.Close();
+            Assert.Equal(Path.Combine(_folder, "install") + "/Demo", RegistryValue());
+        }
+
+        [Fact]
+        public void ASourceWithoutATargetListsTheSourcePackages()
+        {
+            using (VirtualSetupContainer container = VirtualSetupContainer.Create(_logger, BuildSource(false), ""))
+            {
+                Assert.Equal(ZenbeFen.SetupTooling.SetupContainerFunctions.XML.PackageLocationType.source, Assert.Single(container.Inventory.Packages).Location);
+            }
+        }
+
+        [Fact]
+        public void RemovingAFeatureKeepsTheSelectedFeatureItNeeds()
+        {
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
+            string packageFolder = Path.Combine(bin, "demo", "feature1");
+            var library = new FeaturePackage("demo.library", "Demo Library", "1.0.0.0", ContainerBuilder.BuildPackage(packageFolder, "demo.library", "Demo Library", "1.0.0.0", bin));
+            var feature = new FeaturePackage("demo.feature1", "Demo Feature 1", "1.0.0.0", ContainerBuilder.BuildPackage(packageFolder, "demo.feature1", "Demo Feature 1", "1.0.0.0", bin, "/ident=demo.library;version=1.0.0.0"), true, library);
+            string source = Path.Combine(_folder, "shared.setup");
+            ContainerBuilder.BuildSetupContainer(source, Path.Combine(bin, "demo", "setup"), "demo.setup", "Demo setup", "1.0.0.0", bin, feature, library);
+            ISetupContainer setup = Open(source);
+            Select(setup, PackageStateType.activated);
+            Install(setup);
+            setup.Close();
+
+            setup = Open(source);
+            FeatureList features = Features(setup);
+            PackagePropertiesType item = Array.Find(features.Feature, f => f.FeatureId == "demo.feature1").FeatureItem[0];
+            item.NewState = PackageStateType.notavailable;
+            item.NewStateSpecified = true;
+            string status;
+            Assert.True(setup.SetFeatureList(XMLHelper.Serialize(features, typeof(FeatureList)), out status), status);
+            Install(setup);
+            setup.Close();
+            var package = Assert.Single(TargetInventory().Packages);
+            Assert.Equal("demo.library", package.Identifier);
+            Assert.Equal(ZenbeFen.SetupTooling.SetupContainerFunctions.XML.PackageStateType.activated, package.State);
+        }
+
+        [Fact]
+        public void VerifyReportsPackagesThatNeedEachOther()
+        {
+            string bin = AppDomain.CurrentDomain.BaseDirectory;
+            string packageFolder = Path.Combine(bin, "demo", "feature1");
+            var first = new FeaturePackage("demo.first", "Demo First", "1.0.0.0", ContainerBuilder.BuildPackage(packageFolder, "demo.first", "Demo First", "1.0.0.0", bin, "/ident=demo.second;version=1.0.0.0"));
+            var second = new FeaturePackage("demo.second", "Demo Second", "1.0.0.0", ContainerBuilder.BuildPackage(packageFolder, "demo.second", "Demo Second", "1.0.0.0", bin, "/ident=demo.first;version=1.0.0.0"));
+            string source = Path.Combine(_folder, "cycle.setup");
+            ContainerBuilder.BuildSetupContainer(source, Path.Combine(bin, "demo", "setup"), "demo.setup", "Demo setup", "1.0.0.0", bin, first, second);
+            ISetupContainer setup = Open(source);
+            string status;
+            Assert.False(setup.Verify(_notifications.Add, out status));
+            Assert.Contains(_notifications, xml => xml.Contains("Circular dependency"));
+        }
+
+        [Fact]
         public void AFailingPackageRollsTheInstallBack()
         {
             Directory.CreateDirectory(Settings);

@@ -55,7 +55,10 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions.InstallationCleaner
             PackagePart objContainerPackageZIPData = package.CreatePart(uri, partType, objCompressionOption);
 
             // stream to ZIP document part
-            sourceFilestream.CopyTo(objContainerPackageZIPData.GetStream());
+            using (Stream partStream = objContainerPackageZIPData.GetStream())
+            {
+                sourceFilestream.CopyTo(partStream);
+            }
 
             return objContainerPackageZIPData;
         }   // public static PackagePart AddPart(Package package, string parName, string partType, Stream sourceFilestream)
@@ -88,7 +91,10 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions.InstallationCleaner
                 objZipArchive.AddFile(sourceFilename, "");
 
                 // save content to package data part
-                objZipArchive.Save(objContainerPackageZIPData.GetStream());
+                using (Stream partStream = objContainerPackageZIPData.GetStream())
+                {
+                    objZipArchive.Save(partStream);
+                }
             } // using (var objZipArchive = new ZipFile())
             return objContainerPackageZIPData;
         }   // public static PackagePart AddPartZip(Package package, string partName, string partType, string sourceFilename)
@@ -156,15 +162,18 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions.InstallationCleaner
                 relations = opcContainer.GetPart(objProductPartUri).
                                 GetRelationshipsByType(relationshipType);
             }   // else[if (string.IsNullOrWhiteSpace(sourceObjectName))]
-            // Deletion goes through the package, which matches package-level relationships; for a
-            // source part the part's own id set is a separate collection.
+            // A package-level relationship is deleted through the package, a part's relationship
+            // through its source part.
             foreach (var item in relations)
             {
                 // The target is compared with Uri equality against the normalized part URI built
                 // from the given name.
                 if (item.TargetUri == targetUri)
                 {
-                    opcContainer.DeleteRelationship(item.Id);
+                    if (string.IsNullOrWhiteSpace(sourcePartName))
+                        opcContainer.DeleteRelationship(item.Id);
+                    else
+                        opcContainer.GetPart(item.SourceUri).DeleteRelationship(item.Id);
                     break;
                 }   // if (item.TargetUri == targetUri)
             }   // foreach (var item in relations)
@@ -377,8 +386,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions.InstallationCleaner
                     opcContainer.PackageProperties.Modified = DateTime.Parse(propertyValue);
                     break;
                 case Properties.Revision:
-                    // "revision" also writes the Version property.
-                    opcContainer.PackageProperties.Version = propertyValue;
+                    opcContainer.PackageProperties.Revision = propertyValue;
                     break;
                 case Properties.Subject:
                     opcContainer.PackageProperties.Subject = propertyValue;

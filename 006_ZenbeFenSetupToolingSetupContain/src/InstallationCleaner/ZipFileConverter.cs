@@ -127,8 +127,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions.InstallationCleaner
             {
                 // log error message and reset state
                 this._logger.LogError(_logSource, string.Format("cannot extract zip-file '{0}'", ex.Message));
-                // On a failed extraction, the original file is still deleted below, and no rebuild
-                // follows.
+                // On a failed extraction, the original file is kept and no rebuild follows.
                 retVal = false;
             }
             // delete old wrong zip-folder file
@@ -136,7 +135,8 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions.InstallationCleaner
             {
                 // The source is deleted before the rebuild. If the rebuild later fails, the
                 // original is gone and the temp folder keeps the only copy.
-                File.Delete(this._zipFilePath);
+                if (retVal)
+                    File.Delete(this._zipFilePath);
             }
             catch (Exception ex)
             {
@@ -235,7 +235,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions.InstallationCleaner
                                                          "http://schemas.zenbefen.biz/setup-tooling/2014/container/relationships/assembly+octet-stream");
                         }   // if (File.Exists(boFunctionLibraryFullFilename))
                         // handle all assembly libraries
-                        foreach (var objectFile in Directory.EnumerateFiles(Path.Combine(tempDirectory, ZipFileConverter.AssemblyFolderName), "*.dll"))
+                        foreach (var objectFile in Directory.EnumerateFiles(Directory.CreateDirectory(Path.Combine(tempDirectory, ZipFileConverter.AssemblyFolderName)).FullName, "*.dll"))
                         {
                             // Only top-level .dll files in the assembly folder are enumerated.
                             this._logger.LogDebug(_logSource, string.Format("Repairing file {0} ...", objectFile));
@@ -269,16 +269,16 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions.InstallationCleaner
                         }   // foreach (var objectFile in Directory.EnumerateFiles(...))
                     }   // using (var openPC = Package.Open(this._zipFilePath, FileMode.Create, FileAccess.ReadWrite))
                     // atlast create new zip package files
-                    foreach (var sourceFilename in Directory.EnumerateFiles(Path.Combine(tempDirectory, ZipFileConverter.ContentDataFolderName), "*.cntz", SearchOption.AllDirectories))
+                    foreach (var sourceFilename in Directory.EnumerateFiles(Directory.CreateDirectory(Path.Combine(tempDirectory, ZipFileConverter.ContentDataFolderName)).FullName, "*.cntz", SearchOption.AllDirectories))
                     {
                         // The package is reopened and closed per package file, so each part is
                         // written out before the next one.
                         using (var openPC = Package.Open(this._zipFilePath, FileMode.Open, FileAccess.ReadWrite))
                         {
                             this._logger.LogDebug(_logSource, string.Format("Repairing package file {0} ...", sourceFilename));
-                            // The data folder is walked recursively but parts are named by file
-                            // name only, so equal names in different subfolders collide.
-                            string targetFileName = "content/data/" + Path.GetFileName(sourceFilename);
+                            // The part keeps the file's path below the temp folder, subfolders
+                            // included.
+                            string targetFileName = sourceFilename.Substring(tempDirectory.Length).Replace(Path.DirectorySeparatorChar, '/');
                             var newPart = OPCBuilderHelper.AddPart(openPC,
                                                                    targetFileName,
                                                                    "application/octet-stream",
@@ -291,9 +291,11 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions.InstallationCleaner
                 }   // try
                 catch (Exception ex)
                 {
-                    // Errors here are logged only; the caller gets no failure signal from Convert.
+                    // The error goes on to the caller, and the temp folder with the extracted
+                    // data stays.
                     this._logger.LogError(_logSource, ex.Message);
                     Console.WriteLine(ex.Message);
+                    throw;
                 }   // catch (Exception ex)
                 // remove temporary directory
                 try
