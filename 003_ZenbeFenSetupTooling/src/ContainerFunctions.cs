@@ -139,9 +139,10 @@ namespace ZenbeFen.SetupTooling {
 		/// </summary>
 		public static ContainerDescription GetContainerDescriptionObject(Package package) {
 			ContainerDescription retVal;
-			Stream containerDescriptionStream = ContainerFunctions.GetContainerDescription(package).GetStream();
-			containerDescriptionStream.Seek(0, SeekOrigin.Begin);
-			retVal = XMLHelper.Deserialize(containerDescriptionStream, typeof(ContainerDescription)) as ContainerDescription;
+			using (Stream containerDescriptionStream = ContainerFunctions.GetContainerDescription(package).GetStream()) {
+				containerDescriptionStream.Seek(0, SeekOrigin.Begin);
+				retVal = XMLHelper.Deserialize(containerDescriptionStream, typeof(ContainerDescription)) as ContainerDescription;
+			}
 			DbC.Assert(null, null != retVal, $@"PackagePart 'containerDescriptionPart' cannot be serialized as xml");
 			return retVal;
 		}
@@ -179,8 +180,9 @@ namespace ZenbeFen.SetupTooling {
 			// The input is round-tripped through ContainerProperties, so only what that class maps
 			// is written.
 			ContainerProperties contProperties = XMLHelper.Deserialize(xmlProperties, typeof(ContainerProperties)) as ContainerProperties;
-			Stream psStream = containerProperties.GetStream();
-			XMLHelper.SerializeToStream(contProperties, typeof(ContainerProperties), psStream);
+			using (Stream psStream = containerProperties.GetStream()) {
+				XMLHelper.SerializeToStream(contProperties, typeof(ContainerProperties), psStream);
+			}
 		}
 		#endregion ContainerDescription
 
@@ -303,12 +305,13 @@ namespace ZenbeFen.SetupTooling {
 				if (null != ccPart)
 				{
 					try{
-						Stream psStream = ccPart.GetStream();
-						XmlDocument doc = new XmlDocument();
-						// With no resolver, DTDs and external entities referenced by the inventory
-						// are not fetched while loading.
-						doc.XmlResolver = null;
-						doc.Load(psStream);
+						using (Stream psStream = ccPart.GetStream()) {
+							XmlDocument doc = new XmlDocument();
+							// With no resolver, DTDs and external entities referenced by the inventory
+							// are not fetched while loading.
+							doc.XmlResolver = null;
+							doc.Load(psStream);
+						}
 					} catch (Exception){
 						retStatus = new ContainerStatus(StatusType.Error, 20, $@"Inventory of package {package.PackageProperties.Identifier} contains no valid xml document.");
 					}

@@ -93,8 +93,8 @@ namespace ZenbeFen.SetupTooling
             {
                 string stackTrace;
                 // The longer of the two traces is reported, which is usually the one with more
-                // frames.
-                if (base.StackTrace != null && (base.StackTrace.Length > _stackTrace.Length))
+                // frames; a stored trace that is null counts as shorter.
+                if (base.StackTrace != null && (_stackTrace == null || base.StackTrace.Length > _stackTrace.Length))
                 {
                     stackTrace = base.StackTrace;
                 }
@@ -135,15 +135,14 @@ namespace ZenbeFen.SetupTooling
                     (this.Message == castedObj.Message) &&
                     (castedObj._messageCode == this._messageCode))
                 {
-                    // Where this status has no inner exception, the other's inner exception is not
-                    // compared.
+                    // Where this status has no inner exception, the other must have none either.
                     if (InnerException != null)
                     {
                         result = this.InnerException.Equals(castedObj.InnerException);
                     }
                     else
                     {
-                        result = true;
+                        result = castedObj.InnerException == null;
                     }
                 }
             }

@@ -48,6 +48,39 @@ namespace SetupTooling.Tests
         }
 
         [Fact]
+        public void StatusWithoutAStoredTraceGivesItsOwnTraceOnceThrown()
+        {
+            var statuses = new[]
+            {
+                new ContainerStatus(StatusType.Error, new Exception("never thrown"), 14, "wrapped"),
+                new ContainerStatus(new SetupStatus { Classification = StatusType.Error, StatusCode = 14, Message = "record" }),
+            };
+
+            foreach (ContainerStatus status in statuses)
+            {
+                var thrown = Assert.Throws<ContainerStatus>(new Action(() => { throw status; }));
+                Assert.False(string.IsNullOrEmpty(thrown.StackTrace));
+            }
+        }
+
+        [Fact]
+        public void SuppliedAndGeneratedGuidsKeepTheirValues()
+        {
+            const string supplied = "11111111-2222-3333-4444-555555555555";
+            var package = Package.Open(new MemoryStream(), FileMode.Create, FileAccess.ReadWrite);
+            var description = package.CreatePart(new Uri("/description.xml", UriKind.Relative), "application/setup-tooling.container.description+xml");
+            package.CreateRelationship(description.Uri, TargetMode.Internal, "http://schemas.zenbefen.biz/setup-tooling/2014/container/relationships/description+xml");
+            var manager = new ContainerPropertiesManager();
+            manager.Initialize(package, XMLHelper.Serialize(new ContainerProperties { Properties = new[] { new ZenbeFen.SetupTooling.XML.Properties.PropertyType { Name = "GUID1", Value = supplied } } }, typeof(ContainerProperties)));
+            string generated = manager["GUID2"];
+
+            manager["Target"] = "a";
+
+            Assert.Equal(supplied, manager["GUID1"]);
+            Assert.Equal(generated, manager["GUID2"]);
+        }
+
+        [Fact]
         public void PlaceholdersAreReplacedByPropertyValues()
         {
             var manager = new ContainerPropertiesManager();
