@@ -49,7 +49,7 @@ namespace ZenbeFen.Components.CoDIA.DMC.DeviceModel
 
             // The first four bytes are read big-endian; the last two are ignored.
             long iRAW;
-            iRAW = byteArrayValue.Value[0] << 24;
+            iRAW = (uint)byteArrayValue.Value[0] << 24;
             iRAW += byteArrayValue.Value[1] << 16;
             iRAW += byteArrayValue.Value[2] << 8;
             iRAW += byteArrayValue.Value[3];
@@ -60,9 +60,9 @@ namespace ZenbeFen.Components.CoDIA.DMC.DeviceModel
             iRAW -= iHours * 60 * 60 * 1000;
             long iMinutes = iRAW / 1000 / 60;
 
-            // Only the low byte is kept, so hours above 255 lose their upper bits.
+            // Hours are written as a little-endian word, as Forward reads them.
             duration[0] = (byte)(iHours);
-            duration[1] = (byte)(0);
+            duration[1] = (byte)(iHours >> 8);
             duration[2] = (byte)(iMinutes);
             duration[3] = (byte)(0);
 
