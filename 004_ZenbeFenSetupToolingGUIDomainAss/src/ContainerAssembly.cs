@@ -253,7 +253,7 @@ namespace ZenbeFen.SetupTooling.GUIDomainAssemblyLoader
             {
                 handled = true;
             }
-            if (!handled && partialAssemblyName.ToLower().EndsWith(".resources"))
+            if (!handled && partialAssemblyName.ToLower().EndsWith(".resources") && !string.IsNullOrEmpty(culture) && !string.Equals(culture, "neutral", StringComparison.OrdinalIgnoreCase))
             {
                 var twoLetterLangName = new System.Globalization.CultureInfo(culture).TwoLetterISOLanguageName;
                 partName = string.Format("/assembly/{0}/{1}.dll", twoLetterLangName, partialAssemblyName);
@@ -347,7 +347,7 @@ namespace ZenbeFen.SetupTooling.GUIDomainAssemblyLoader
                         }
                     default:
                         {
-                            Trace.Fail("Unknown assembly name parameter");
+                            Trace.WriteLine("Unknown assembly name parameter");
                             break;
                         }
                 }

@@ -343,7 +343,7 @@ namespace ZenbeFen.SetupTooling.GUIDomainAssemblyLoader
                         }
                     default:
                         {
-                            Trace.Fail("Unknown assembly name parameter");
+                            Trace.WriteLine("Unknown assembly name parameter");
                             break;
                         }
                 }

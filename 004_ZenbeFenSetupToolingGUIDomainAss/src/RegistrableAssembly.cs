@@ -129,7 +129,7 @@ namespace ZenbeFen.SetupTooling.GUIDomainAssemblyLoader
             try
             {
                 // unregister from GAC
-                gacReg.GacRemove(Path.GetFileName(assemblyFilename));
+                gacReg.GacRemove(assemblyFilename);
                 Trace.WriteLine(string.Format("Assembly '{0}' removed from global assembly cache", assemblyFilename));
                 ask = true;
             }

@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.IO.Packaging;
+using System.Reflection;
 using Xunit;
 using ZenbeFen.SetupTooling;
 using ZenbeFen.SetupTooling.Examples;
@@ -82,6 +85,45 @@ namespace SetupTooling.Tests
                 Assert.Same(newerContainer, BaseFunctions.FindNewestAssembly(olderContainer, newerContainer, _logger));
                 Assert.Same(newerContainer, BaseFunctions.FindNewestAssembly(newerContainer, olderContainer, _logger));
             }
+        }
+
+        [Fact]
+        public void AResourcesRequestWithNeutralOrNoCultureFallsBackToTheNormalLookup()
+        {
+            using (new ContainerAssembly())
+            {
+                Assert.Throws<FileNotFoundException>(() => Assembly.Load("Missing.resources, Version=1.0.0.0, Culture=neutral, PublicKeyToken=0123456789abcdef"));
+                Assert.Throws<FileNotFoundException>(() => Assembly.Load("Missing.resources"));
+            }
+        }
+
+        [Fact]
+        public void AResolveRequestWithAProcessorArchitectureRaisesNoFailure()
+        {
+            var failures = new FailureListener();
+            using (GUIContainerAssemblyLoader loader = ContainerAssemblyAccess.CreateContainerAssemblyLoader(new MemoryStream(File.ReadAllBytes(BuildContainer("source.setup"))), _logger))
+            using (new ContainerAssembly())
+            {
+                Trace.Listeners.Add(failures);
+                try
+                {
+                    Assert.Throws<FileNotFoundException>(() => Assembly.Load("Missing, Version=1.0.0.0, Culture=neutral, PublicKeyToken=0123456789abcdef, ProcessorArchitecture=MSIL"));
+                }
+                finally
+                {
+                    Trace.Listeners.Remove(failures);
+                }
+            }
+            Assert.Empty(failures.Messages);
+        }
+
+        private class FailureListener : TraceListener
+        {
+            public readonly List<string> Messages = new List<string>();
+
+            public override void Write(string message) { }
+            public override void WriteLine(string message) { }
+            public override void Fail(string message, string detailMessage) { Messages.Add(message); }
         }
     }
 }
