@@ -74,7 +74,10 @@ namespace ZenbeFen.SetupTooling.GUIDomainAssemblyLoader
                 throw new AssemblyLoaderException("The main container assembly not found in the container");
             }
             MemoryStream assemblyStream = new MemoryStream();
-            containerAssemblyPart.GetStream().CopyTo(assemblyStream);
+            using (Stream partStream = containerAssemblyPart.GetStream())
+            {
+                partStream.CopyTo(assemblyStream);
+            }
             return assemblyStream;
         }
 
@@ -101,10 +104,12 @@ namespace ZenbeFen.SetupTooling.GUIDomainAssemblyLoader
             foreach (PackageRelationship packageRelationship in containerAssemblyPart.GetRelationshipsByType(ContainerAssemblyAccess.ContainerAssemblyDependenciesRelationship))
             {
                 // Retrieve file
-                Stream packagePartStream = container.GetPart(packageRelationship.TargetUri).GetStream();
-                MemoryStream packagedFile = new MemoryStream();
-                packagePartStream.CopyTo(packagedFile);
-                dependencies.Add(packageRelationship.TargetUri.OriginalString, packagedFile);
+                using (Stream packagePartStream = container.GetPart(packageRelationship.TargetUri).GetStream())
+                {
+                    MemoryStream packagedFile = new MemoryStream();
+                    packagePartStream.CopyTo(packagedFile);
+                    dependencies.Add(packageRelationship.TargetUri.OriginalString, packagedFile);
+                }
             }
 
             return dependencies;
@@ -180,7 +185,7 @@ namespace ZenbeFen.SetupTooling.GUIDomainAssemblyLoader
         {
             CallingInterface callingInterface;
             XmlSerializer serializer = new XmlSerializer(typeof(CallingInterface));
-            using (XmlReader reader = XmlReader.Create(xmlFileStream))
+            using (XmlReader reader = XmlReader.Create(xmlFileStream, new XmlReaderSettings { CloseInput = true }))
             {
                 // Call the Deserialize method to restore the object's state.
                 callingInterface = serializer.Deserialize(reader) as CallingInterface;

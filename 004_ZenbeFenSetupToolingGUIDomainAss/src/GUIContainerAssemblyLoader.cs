@@ -159,11 +159,20 @@ namespace ZenbeFen.SetupTooling.GUIDomainAssemblyLoader
                 if (methodInfo != null)
                 {
                     // Call a function on the loaded assembly
-                    methodInfo.Invoke(guiContainerAssemblyLoader.ContainerAssemblyInstance, parametersArray);
+                    try
+                    {
+                        methodInfo.Invoke(guiContainerAssemblyLoader.ContainerAssemblyInstance, parametersArray);
+                    }
+                    catch (Exception)
+                    {
+                        guiContainerAssemblyLoader.Dispose();
+                        throw;
+                    }
                 }
             }
             else
             {
+                guiContainerAssemblyLoader.Dispose();
                 guiContainerAssemblyLoader = null;
             }
             return guiContainerAssemblyLoader;

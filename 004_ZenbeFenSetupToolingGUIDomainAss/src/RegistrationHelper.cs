@@ -37,7 +37,10 @@ namespace ZenbeFen.SetupTooling.GUIDomainAssemblyLoader
             using (RegistrableAssemblyLoader loader = new RegistrableAssemblyLoader())
             {
                 RegistrableAssembly registrableAssembly = loader.CreateRegistrableAssembly(loaderAssemblyFilename);
-                Trace.Assert(registrableAssembly != null, "Cannot create RegistrableAssembly:" + loader.ErrorMessage);
+                if (registrableAssembly == null)
+                {
+                    throw new Exception("Cannot create RegistrableAssembly:" + loader.ErrorMessage);
+                }
 
                 // inGAC chooses GAC registration instead of plain registration by path.
                 if (inGAC)
@@ -73,7 +76,10 @@ namespace ZenbeFen.SetupTooling.GUIDomainAssemblyLoader
             using (RegistrableAssemblyLoader loader = new RegistrableAssemblyLoader())
             {
                 RegistrableAssembly registrableAssembly = loader.CreateRegistrableAssembly(loaderAssemblyFilename);
-                Trace.Assert(registrableAssembly != null, "Cannot create RegistrableAssembly:" + loader.ErrorMessage);
+                if (registrableAssembly == null)
+                {
+                    throw new Exception("Cannot create RegistrableAssembly:" + loader.ErrorMessage);
+                }
 
                 if (inGAC)
                 {
@@ -138,10 +144,10 @@ namespace ZenbeFen.SetupTooling.GUIDomainAssemblyLoader
                 throw ex;
             }
 
-            // A missing export throws while the library is still loaded; FreeLibrary below is not
-            // reached.
+            // A missing export frees the library before it throws.
             if (libraryFunction == IntPtr.Zero)
             {
+                _ = Win32API.FreeLibrary(hInst);
                 throw new Exception($"Cannot find entry point for function '{FunctionName}' in the library '{libraryFilename}'");
             }
 
@@ -158,6 +164,7 @@ namespace ZenbeFen.SetupTooling.GUIDomainAssemblyLoader
             catch (Exception ex)
             {
                 // handle exception within "{FunctionName}"
+                _ = Win32API.FreeLibrary(hInst);
                 throw new Exception($"Exception in the function '{FunctionName}' execution", ex);
             }
 

@@ -29,10 +29,10 @@ namespace ZenbeFen.SetupTooling.GUIDomainAssemblyLoader
         /// To get extended error information, call GetLastError.
         /// </returns>
         [DllImport("Kernel32.dll",
-             CharSet = CharSet.Ansi,
+             CharSet = CharSet.Unicode,
              CallingConvention = CallingConvention.StdCall,
              SetLastError = true)]
-        public static extern IntPtr LoadLibrary([MarshalAs(UnmanagedType.LPStr)] string strLibraryName);
+        public static extern IntPtr LoadLibrary([MarshalAs(UnmanagedType.LPWStr)] string strLibraryName);
 
         /// <summary>
         /// Declarations to call FreeLibrary in kernel32.dll
