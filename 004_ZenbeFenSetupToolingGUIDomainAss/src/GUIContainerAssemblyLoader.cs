@@ -159,11 +159,20 @@ namespace ZenbeFen.SetupTooling.GUIDomainAssemblyLoader
                 if (methodInfo != null)
                 {
                     // Call a function on the loaded assembly
-                    methodInfo.Invoke(guiContainerAssemblyLoader.ContainerAssemblyInstance, parametersArray);
+                    try
+                    {
+                        methodInfo.Invoke(guiContainerAssemblyLoader.ContainerAssemblyInstance, parametersArray);
+                    }
+                    catch (Exception)
+                    {
+                        guiContainerAssemblyLoader.Dispose();
+                        throw;
+                    }
                 }
             }
             else
             {
+                guiContainerAssemblyLoader.Dispose();
                 guiContainerAssemblyLoader = null;
             }
             return guiContainerAssemblyLoader;
@@ -343,7 +352,7 @@ namespace ZenbeFen.SetupTooling.GUIDomainAssemblyLoader
                         }
                     default:
                         {
-                            Trace.Fail("Unknown assembly name parameter");
+                            Trace.WriteLine("Unknown assembly name parameter");
                             break;
                         }
                 }
