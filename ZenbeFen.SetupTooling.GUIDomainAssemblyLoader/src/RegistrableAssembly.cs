@@ -90,7 +90,7 @@ namespace ZenbeFen.SetupTooling.GUIDomainAssemblyLoader
         /// <returns></returns>
         public bool GACRegister(string assemblyFilename)
         {
-            bool ask = false;
+            bool result = false;
 
             System.EnterpriseServices.Internal.Publish gacReg = new System.EnterpriseServices.Internal.Publish();
             Trace.Assert(gacReg != null, string.Format("Cannot instantiate EnterpriseServices.Internal.Publish"));
@@ -103,7 +103,7 @@ namespace ZenbeFen.SetupTooling.GUIDomainAssemblyLoader
                     // install this assembly in the global assembly cache...
                     gacReg.GacInstall(assemblyFilename);
                     Trace.WriteLine(string.Format("Assembly '{0}' added in global assembly cache", assemblyFilename));
-                    ask = true;
+                    result = true;
                 }
                 catch (Exception)
                 {
@@ -111,7 +111,7 @@ namespace ZenbeFen.SetupTooling.GUIDomainAssemblyLoader
                 }
             }
 
-            return ask;
+            return result;
         }
 
         /// <summary>
@@ -121,7 +121,7 @@ namespace ZenbeFen.SetupTooling.GUIDomainAssemblyLoader
         /// <returns></returns>
         public bool GACUnregister(string assemblyFilename)
         {
-            bool ask = false;
+            bool result = false;
 
             System.EnterpriseServices.Internal.Publish gacReg = new System.EnterpriseServices.Internal.Publish();
             Trace.Assert(gacReg != null, string.Format("Cannot instantiate EnterpriseServices.Internal.Publish"));
@@ -131,14 +131,14 @@ namespace ZenbeFen.SetupTooling.GUIDomainAssemblyLoader
                 // unregister from GAC
                 gacReg.GacRemove(assemblyFilename);
                 Trace.WriteLine(string.Format("Assembly '{0}' removed from global assembly cache", assemblyFilename));
-                ask = true;
+                result = true;
             }
             catch (Exception)
             {
                 throw;
             }
 
-            return ask;
+            return result;
         }
 
         #region Remote class management
