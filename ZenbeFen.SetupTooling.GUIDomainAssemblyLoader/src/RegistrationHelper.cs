@@ -153,13 +153,13 @@ namespace ZenbeFen.SetupTooling.GUIDomainAssemblyLoader
 
             // The export is called as a parameterless stdcall function returning uint, matching
             // the COM self-registration exports.
-            Win32API.DllRegUnRegAPI registerType = (Win32API.DllRegUnRegAPI)Marshal.GetDelegateForFunctionPointer(libraryFunction, typeof(Win32API.DllRegUnRegAPI));
+            Win32API.DllRegUnRegAPI exportedFunction = (Win32API.DllRegUnRegAPI)Marshal.GetDelegateForFunctionPointer(libraryFunction, typeof(Win32API.DllRegUnRegAPI));
             // Placeholder value, overwritten whenever the call returns.
             uint returnCode = 0xFFFF;
 
             try
             {
-                returnCode = registerType();
+                returnCode = exportedFunction();
             }
             catch (Exception ex)
             {
