@@ -192,7 +192,7 @@ namespace ZenbeFen.SetupTooling.GUIDomainAssemblyLoader
             Trace.WriteLine($"RegisterUnmanagedLibrary: '{libraryFilename}'");
             // Zero means success, as with S_OK; any other code, including failure HRESULTs, gives
             // false.
-            return ExecuteUnmanagedFunction(libraryFilename, RegistrationFunction.DllRegisterServer) == 0;
+            return ExecuteUnmanagedFunction(libraryFilename, RegistrationFunction.DllRegisterServer) == Win32API.HRESULT_SUCCESS;
         }
 
         /// <summary>
@@ -204,7 +204,7 @@ namespace ZenbeFen.SetupTooling.GUIDomainAssemblyLoader
         {
             Trace.WriteLine($"UnregisterUnmanagedLibrary: '{libraryFilename}'");
             // Zero means success; any other return code gives false.
-            return ExecuteUnmanagedFunction(libraryFilename, RegistrationFunction.DllUnregisterServer) == 0;
+            return ExecuteUnmanagedFunction(libraryFilename, RegistrationFunction.DllUnregisterServer) == Win32API.HRESULT_SUCCESS;
         }
         /// <summary>
         /// A null lease means instances never expire while remoted.
