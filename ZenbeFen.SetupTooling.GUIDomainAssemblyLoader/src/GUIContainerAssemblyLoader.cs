@@ -143,18 +143,18 @@ namespace ZenbeFen.SetupTooling.GUIDomainAssemblyLoader
         /// </summary>
         /// <param name="businessObjectClassType">Assembly local class type name (with namespace) instantiated in container assembly 'loader'</param>
         /// <param name="mainAssembly">Business object container assembly stream</param>
-        /// <param name="mainAssemblyDependendcies">Assembly dependencies</param>
+        /// <param name="mainAssemblyDependencies">Assembly dependencies</param>
         /// <param name="assemblyLoaderPath">Assembly domain loader assembly path</param>
         /// <param name="logger">Logger</param>
         /// <returns>GUIContainerAssemblyLoader instance, null if cannot be created</returns>
         static public GUIContainerAssemblyLoader CreateContainerAssemblyLoader(string businessObjectClassType,
-                                               Stream mainAssembly, Dictionary<string, Stream> mainAssemblyDependendcies,
+                                               Stream mainAssembly, Dictionary<string, Stream> mainAssemblyDependencies,
                                                string assemblyLoaderPath, object logger)
         {
             GUIContainerAssemblyLoader guiContainerAssemblyLoader = new GUIContainerAssemblyLoader(businessObjectClassType);
             if (guiContainerAssemblyLoader.CreateContainerAssembly(assemblyLoaderPath))
             {
-                Object[] parametersArray = { mainAssembly, mainAssemblyDependendcies, logger };
+                Object[] parametersArray = { mainAssembly, mainAssemblyDependencies, logger };
                 MethodInfo methodInfo = guiContainerAssemblyLoader.ContainerAssemblyType.GetMethod(GUIContainerAssemblyLoader.ContainerAssemblyMembers.MethodInitialize);
                 if (methodInfo != null)
                 {
