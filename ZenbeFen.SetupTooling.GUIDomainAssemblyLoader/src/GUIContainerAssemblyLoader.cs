@@ -236,15 +236,15 @@ namespace ZenbeFen.SetupTooling.GUIDomainAssemblyLoader
             // Check if the container assembly instance is instantiated..
             if (this.ContainerAssemblyInstance != null)
             {
-                MethodInfo MethodInfo = ContainerAssemblyType.GetMethod(GUIContainerAssemblyLoader.ContainerAssemblyMembers.MethodExecuteFunction);
+                MethodInfo methodInfo = ContainerAssemblyType.GetMethod(GUIContainerAssemblyLoader.ContainerAssemblyMembers.MethodExecuteFunction);
                 Object[] parameters = { this._businessObjectClassType, callingFunctionName, parametersArray };
 
-                if (MethodInfo != null)
+                if (methodInfo != null)
                 {
                     // Call a function on the loaded assembly
                     try
                     {
-                        returnValue = MethodInfo.Invoke(this.ContainerAssemblyInstance, parameters);
+                        returnValue = methodInfo.Invoke(this.ContainerAssemblyInstance, parameters);
                     }
                     catch (Exception exception)
                     {
