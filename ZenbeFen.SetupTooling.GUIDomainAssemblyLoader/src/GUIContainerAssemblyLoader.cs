@@ -385,19 +385,15 @@ namespace ZenbeFen.SetupTooling.GUIDomainAssemblyLoader
         /// <param name="appDomain">AppDomain to be unloaded</param>
         private void DoDomainUnload(AppDomain appDomain)
         {
-            AppDomain domain = appDomain;
             try
             {
                 // Workaround...Win OS doesn't support AppDomain Unloading for assemblies loading 
-                AppDomain.Unload(domain);
+                AppDomain.Unload(appDomain);
             }
             catch (Exception)
             {
                 // This thread test may throw 'unrevelant' exception (Windows OS doesn't support Appdomain unloading of assemblies loaded using Assembly.Load(Full)
             }
-
-            // clear reference
-            domain = null;
         }
         #endregion
 
