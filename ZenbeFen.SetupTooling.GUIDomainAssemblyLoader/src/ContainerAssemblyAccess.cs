@@ -147,13 +147,13 @@ namespace ZenbeFen.SetupTooling.GUIDomainAssemblyLoader
         /// <returns>GUIContainerAssemblyLoader, null if cannot be created</returns>
         static public GUIContainerAssemblyLoader CreateContainerAssemblyLoader(Stream containerStream, object logger)
         {
-            GUIContainerAssemblyLoader gUIContainerAssemblyLoader = null;
+            GUIContainerAssemblyLoader guiContainerAssemblyLoader = null;
             using (Package setupContainer = Package.Open(containerStream, FileMode.Open, FileAccess.Read))
             {
-                gUIContainerAssemblyLoader = CreateContainerAssemblyLoader(setupContainer, logger);
+                guiContainerAssemblyLoader = CreateContainerAssemblyLoader(setupContainer, logger);
             }
 
-            return gUIContainerAssemblyLoader;
+            return guiContainerAssemblyLoader;
         }
 
         /// <summary>
