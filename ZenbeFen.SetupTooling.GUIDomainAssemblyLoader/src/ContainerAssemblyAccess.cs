@@ -212,12 +212,12 @@ namespace ZenbeFen.SetupTooling.GUIDomainAssemblyLoader
             string domainAssemblyLoaderDll = string.Empty;
 
             // Enumerate relationships
-            IEnumerator<PackageRelationship> assemblyDescriptionrelationsToContainer = ContainerAssemblyAccess.GetAssemblyDescriptionPart(container).GetRelationshipsByType(ContainerAssemblyLoaderRelationship).GetEnumerator();
-            assemblyDescriptionrelationsToContainer.Reset();
-            while (assemblyDescriptionrelationsToContainer.MoveNext())
+            IEnumerator<PackageRelationship> loaderRelationships = ContainerAssemblyAccess.GetAssemblyDescriptionPart(container).GetRelationshipsByType(ContainerAssemblyLoaderRelationship).GetEnumerator();
+            loaderRelationships.Reset();
+            while (loaderRelationships.MoveNext())
             {
                 // Retrieve file
-                using (Stream packagePartStream = container.GetPart(assemblyDescriptionrelationsToContainer.Current.TargetUri).GetStream())
+                using (Stream packagePartStream = container.GetPart(loaderRelationships.Current.TargetUri).GetStream())
                 {
                     // Get an unique Name for the assembly loader (based on checksum)
                     string assemblyName = CalculateChecksum(packagePartStream);
