@@ -220,9 +220,9 @@ namespace ZenbeFen.SetupTooling.GUIDomainAssemblyLoader
                 using (Stream packagePartStream = container.GetPart(loaderRelationships.Current.TargetUri).GetStream())
                 {
                     // Get an unique Name for the assembly loader (based on checksum)
-                    string assemblyName = CalculateChecksum(packagePartStream);
+                    string loaderChecksum = CalculateChecksum(packagePartStream);
 
-                    string assemblyPackageFolder = Path.Combine(assemblyLoaderFullPath, assemblyName);
+                    string assemblyPackageFolder = Path.Combine(assemblyLoaderFullPath, loaderChecksum);
                     domainAssemblyLoaderDll = Path.Combine(assemblyPackageFolder, DomainLoaderAssemblyName);
 
                     if (Directory.Exists(assemblyPackageFolder) == false)
