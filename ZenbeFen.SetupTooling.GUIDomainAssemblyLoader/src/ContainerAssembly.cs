@@ -260,10 +260,10 @@ namespace ZenbeFen.SetupTooling.GUIDomainAssemblyLoader
             }
             if (!handled && partialAssemblyName.ToLower().EndsWith(".xmlserializers"))
             {
-                int onlySerializerAssemblyNameStart = partialAssemblyName.LastIndexOf(".");
-                if (onlySerializerAssemblyNameStart > 0)
+                int serializerSuffixStart = partialAssemblyName.LastIndexOf(".");
+                if (serializerSuffixStart > 0)
                 {
-                    partialAssemblyName = partialAssemblyName.Remove(onlySerializerAssemblyNameStart);
+                    partialAssemblyName = partialAssemblyName.Remove(serializerSuffixStart);
                 }
             }
             
