@@ -39,9 +39,6 @@ namespace ZenbeFen.SetupTooling.GUIDomainAssemblyLoader
         // create a RegistrableAssembly object within an isolated domain
         public RegistrableAssembly CreateRegistrableAssembly(string loaderAssemblyName)
         {
-            // This name is never used; the domain gets its own name below.
-            string AppDomainName = "RegistrableAssembly_" + Guid.NewGuid().ToString("X");
-
             //
             // create the domain where the RegistrableAssembly will be created
             //
