@@ -1,9 +1,5 @@
 namespace ZenbeFen.SetupTooling {
 	using System;
-	using System.Collections.Concurrent;
-
-	using ZenbeFen.SetupTooling.Interfaces;
-	using ZenbeFen.SetupTooling.XML.Reporting;
 
 	/// <summary>
 	/// The constructors are protected, so only the four subclasses are ever created. Catching
@@ -73,6 +69,3 @@ namespace ZenbeFen.SetupTooling {
 		}
 	}
 }//	namespace ZenbeFen.SetupTooling
-
-namespace ZenbeFen.SetupTooling.XML.Reporting {
-}
