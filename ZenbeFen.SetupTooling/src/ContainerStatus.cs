@@ -17,7 +17,7 @@ namespace ZenbeFen.SetupTooling
         /// <summary>
         /// OK status
         /// </summary>
-        public static readonly ContainerStatus Success = new ContainerStatus(StatusType.Success, (uint)0, SuccessString);
+        public static readonly ContainerStatus Success = new ContainerStatus(StatusType.Success, 0, SuccessString);
 
         private readonly uint _messageCode;
         private string _stackTrace = string.Empty;
