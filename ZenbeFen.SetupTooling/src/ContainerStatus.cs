@@ -63,12 +63,12 @@ namespace ZenbeFen.SetupTooling
                 _messageParameters = new string[setupStatus.MessageParameters.Length];
                 foreach (PropertyType propertyType in setupStatus.MessageParameters)
                 {
-                    int uIndex;
-                    if (int.TryParse(propertyType.Name, out uIndex))
+                    int index;
+                    if (int.TryParse(propertyType.Name, out index))
                     {
-                        if ((uIndex >= 0) && (uIndex < setupStatus.MessageParameters.Length))
+                        if ((index >= 0) && (index < setupStatus.MessageParameters.Length))
                         {
-                            _messageParameters[uIndex] = propertyType.Value;
+                            _messageParameters[index] = propertyType.Value;
                         }
                     }
                 }
