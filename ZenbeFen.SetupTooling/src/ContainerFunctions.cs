@@ -32,12 +32,12 @@ namespace ZenbeFen.SetupTooling {
 			IEnumerator<PackageRelationship> relContent = package.GetRelationshipsByType(@"http://schemas.zenbefen.biz/setup-tooling/2014/container/relationships/content/inventory+xml").GetEnumerator();
 			relContent.Reset();
 			while (relContent.MoveNext()) {
-				PackageRelationship cckRel = relContent.Current;
+				PackageRelationship contentRel = relContent.Current;
 				try {
-					PackagePart cckPart = package.GetPart(cckRel.TargetUri);
-					if (cckPart != null && cckPart.ContentType == contentType)
+					PackagePart contentPart = package.GetPart(contentRel.TargetUri);
+					if (contentPart != null && contentPart.ContentType == contentType)
 					{
-						retPart = cckPart;
+						retPart = contentPart;
 					}
 				}
 				catch (Exception)
