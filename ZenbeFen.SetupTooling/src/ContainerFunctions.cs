@@ -156,8 +156,7 @@ namespace ZenbeFen.SetupTooling {
 			PackagePart containerDescription = ContainerFunctions.GetContainerDescription(package);
 			foreach (PackageRelationship propertiesRel in containerDescription.GetRelationshipsByType(@"http://schemas.zenbefen.biz/setup-tooling/2014/container/relationships/description-properties+xml")) {
 				if (package.PartExists(propertiesRel.TargetUri)) {
-					containerDescription = package.GetPart(propertiesRel.TargetUri);
-					retValueList.Add(containerDescription);
+					retValueList.Add(package.GetPart(propertiesRel.TargetUri));
 				}
 			}
 			return retValueList;
