@@ -199,18 +199,18 @@ namespace ZenbeFen.SetupTooling {
 				checkAssemblyList.Add(assemblyName, 0);
 			}
 			//Find all referenced assemblies
-			packageRelationshipEnumerator rse = GetRelationships(package.GetRelationshipsByType("http://schemas.zenbefen.biz/setup-tooling/2014/container/relationships/assembly-description+xml").GetEnumerator(), null);
-			if(null != rse){
-				rse.Reset();
+			packageRelationshipEnumerator descriptionRelations = GetRelationships(package.GetRelationshipsByType("http://schemas.zenbefen.biz/setup-tooling/2014/container/relationships/assembly-description+xml").GetEnumerator(), null);
+			if(null != descriptionRelations){
+				descriptionRelations.Reset();
 				// Picks the first of those whose target contains dllPath and enumerates that
 				// assembly part's relationships.
-				packageRelationshipEnumerator rse2 = GetRelationships(rse, dllPath);
-				if(null != rse2){
-					while(rse2.MoveNext()){
+				packageRelationshipEnumerator assemblyRelations = GetRelationships(descriptionRelations, dllPath);
+				if(null != assemblyRelations){
+					while(assemblyRelations.MoveNext()){
 						// Exact, case-sensitive match against OriginalString; a differently
 						// written URI for the same part counts as missing.
-						if(checkAssemblyList.ContainsKey(rse2.Current.TargetUri.OriginalString)){
-							checkAssemblyList[rse2.Current.TargetUri.OriginalString]++;
+						if(checkAssemblyList.ContainsKey(assemblyRelations.Current.TargetUri.OriginalString)){
+							checkAssemblyList[assemblyRelations.Current.TargetUri.OriginalString]++;
 						}
 					}
 					foreach (KeyValuePair<string, int> kv in checkAssemblyList) {
@@ -318,13 +318,13 @@ namespace ZenbeFen.SetupTooling {
 			} else {
 				retStatus = new ContainerStatus(StatusType.Error, 20, $@"Relation type ContainerContentInventory missing in package {package.PackageProperties.Identifier}.");
 			}
-			packageRelationshipEnumerator rse = GetRelationships(package.GetRelationshipsByType("http://schemas.zenbefen.biz/setup-tooling/2014/container/relationships/assembly-description+xml").GetEnumerator(), null);
-			if(null != rse){
-				rse.Reset();
-				packageRelationshipEnumerator rse2 = GetRelationships(rse, dllPath);
+			packageRelationshipEnumerator descriptionRelations = GetRelationships(package.GetRelationshipsByType("http://schemas.zenbefen.biz/setup-tooling/2014/container/relationships/assembly-description+xml").GetEnumerator(), null);
+			if(null != descriptionRelations){
+				descriptionRelations.Reset();
+				packageRelationshipEnumerator assemblyRelations = GetRelationships(descriptionRelations, dllPath);
 				// The assembly part must own at least one relationship; an assembly with none
 				// fails like a missing assembly.
-				if(null == rse2 || !rse2.MoveNext()){
+				if(null == assemblyRelations || !assemblyRelations.MoveNext()){
 					retStatus = new ContainerStatus(StatusType.Error, 20, $@"There is no assembly in package '{package.PackageProperties.Identifier}'");
 				}
 			} else {
