@@ -304,12 +304,12 @@ namespace ZenbeFen.SetupTooling {
 				if (null != ccPart)
 				{
 					try{
-						using (Stream psStream = ccPart.GetStream()) {
+						using (Stream inventoryStream = ccPart.GetStream()) {
 							XmlDocument doc = new XmlDocument();
 							// With no resolver, DTDs and external entities referenced by the inventory
 							// are not fetched while loading.
 							doc.XmlResolver = null;
-							doc.Load(psStream);
+							doc.Load(inventoryStream);
 						}
 					} catch (Exception){
 						retStatus = new ContainerStatus(StatusType.Error, 20, $@"Inventory of package {package.PackageProperties.Identifier} contains no valid xml document.");
