@@ -32,12 +32,12 @@ namespace ZenbeFen.SetupTooling {
 			IEnumerator<PackageRelationship> relContent = package.GetRelationshipsByType(@"http://schemas.zenbefen.biz/setup-tooling/2014/container/relationships/content/inventory+xml").GetEnumerator();
 			relContent.Reset();
 			while (relContent.MoveNext()) {
-				PackageRelationship cckRel = relContent.Current;
+				PackageRelationship contentRel = relContent.Current;
 				try {
-					PackagePart cckPart = package.GetPart(cckRel.TargetUri);
-					if (cckPart != null && cckPart.ContentType == contentType)
+					PackagePart contentPart = package.GetPart(contentRel.TargetUri);
+					if (contentPart != null && contentPart.ContentType == contentType)
 					{
-						retPart = cckPart;
+						retPart = contentPart;
 					}
 				}
 				catch (Exception)
@@ -156,8 +156,7 @@ namespace ZenbeFen.SetupTooling {
 			PackagePart containerDescription = ContainerFunctions.GetContainerDescription(package);
 			foreach (PackageRelationship propertiesRel in containerDescription.GetRelationshipsByType(@"http://schemas.zenbefen.biz/setup-tooling/2014/container/relationships/description-properties+xml")) {
 				if (package.PartExists(propertiesRel.TargetUri)) {
-					containerDescription = package.GetPart(propertiesRel.TargetUri);
-					retValueList.Add(containerDescription);
+					retValueList.Add(package.GetPart(propertiesRel.TargetUri));
 				}
 			}
 			return retValueList;
@@ -200,18 +199,18 @@ namespace ZenbeFen.SetupTooling {
 				checkAssemblyList.Add(assemblyName, 0);
 			}
 			//Find all referenced assemblies
-			packageRelationshipEnumerator rse = GetRelationships(package.GetRelationshipsByType("http://schemas.zenbefen.biz/setup-tooling/2014/container/relationships/assembly-description+xml").GetEnumerator(), null);
-			if(null != rse){
-				rse.Reset();
+			packageRelationshipEnumerator descriptionRelations = GetRelationships(package.GetRelationshipsByType("http://schemas.zenbefen.biz/setup-tooling/2014/container/relationships/assembly-description+xml").GetEnumerator(), null);
+			if(null != descriptionRelations){
+				descriptionRelations.Reset();
 				// Picks the first of those whose target contains dllPath and enumerates that
 				// assembly part's relationships.
-				packageRelationshipEnumerator rse2 = GetRelationships(rse, dllPath);
-				if(null != rse2){
-					while(rse2.MoveNext()){
+				packageRelationshipEnumerator assemblyRelations = GetRelationships(descriptionRelations, dllPath);
+				if(null != assemblyRelations){
+					while(assemblyRelations.MoveNext()){
 						// Exact, case-sensitive match against OriginalString; a differently
 						// written URI for the same part counts as missing.
-						if(checkAssemblyList.ContainsKey(rse2.Current.TargetUri.OriginalString)){
-							checkAssemblyList[rse2.Current.TargetUri.OriginalString]++;
+						if(checkAssemblyList.ContainsKey(assemblyRelations.Current.TargetUri.OriginalString)){
+							checkAssemblyList[assemblyRelations.Current.TargetUri.OriginalString]++;
 						}
 					}
 					foreach (KeyValuePair<string, int> kv in checkAssemblyList) {
@@ -305,12 +304,12 @@ namespace ZenbeFen.SetupTooling {
 				if (null != ccPart)
 				{
 					try{
-						using (Stream psStream = ccPart.GetStream()) {
+						using (Stream inventoryStream = ccPart.GetStream()) {
 							XmlDocument doc = new XmlDocument();
 							// With no resolver, DTDs and external entities referenced by the inventory
 							// are not fetched while loading.
 							doc.XmlResolver = null;
-							doc.Load(psStream);
+							doc.Load(inventoryStream);
 						}
 					} catch (Exception){
 						retStatus = new ContainerStatus(StatusType.Error, 20, $@"Inventory of package {package.PackageProperties.Identifier} contains no valid xml document.");
@@ -319,13 +318,13 @@ namespace ZenbeFen.SetupTooling {
 			} else {
 				retStatus = new ContainerStatus(StatusType.Error, 20, $@"Relation type ContainerContentInventory missing in package {package.PackageProperties.Identifier}.");
 			}
-			packageRelationshipEnumerator rse = GetRelationships(package.GetRelationshipsByType("http://schemas.zenbefen.biz/setup-tooling/2014/container/relationships/assembly-description+xml").GetEnumerator(), null);
-			if(null != rse){
-				rse.Reset();
-				packageRelationshipEnumerator rse2 = GetRelationships(rse, dllPath);
+			packageRelationshipEnumerator descriptionRelations = GetRelationships(package.GetRelationshipsByType("http://schemas.zenbefen.biz/setup-tooling/2014/container/relationships/assembly-description+xml").GetEnumerator(), null);
+			if(null != descriptionRelations){
+				descriptionRelations.Reset();
+				packageRelationshipEnumerator assemblyRelations = GetRelationships(descriptionRelations, dllPath);
 				// The assembly part must own at least one relationship; an assembly with none
 				// fails like a missing assembly.
-				if(null == rse2 || !rse2.MoveNext()){
+				if(null == assemblyRelations || !assemblyRelations.MoveNext()){
 					retStatus = new ContainerStatus(StatusType.Error, 20, $@"There is no assembly in package '{package.PackageProperties.Identifier}'");
 				}
 			} else {

@@ -17,7 +17,7 @@ namespace ZenbeFen.SetupTooling
         /// <summary>
         /// OK status
         /// </summary>
-        public static readonly ContainerStatus Success = new ContainerStatus(StatusType.Success, (uint)0, SuccessString);
+        public static readonly ContainerStatus Success = new ContainerStatus(StatusType.Success, 0, SuccessString);
 
         private readonly uint _messageCode;
         private string _stackTrace = string.Empty;
@@ -63,12 +63,12 @@ namespace ZenbeFen.SetupTooling
                 _messageParameters = new string[setupStatus.MessageParameters.Length];
                 foreach (PropertyType propertyType in setupStatus.MessageParameters)
                 {
-                    int uIndex;
-                    if (int.TryParse(propertyType.Name, out uIndex))
+                    int index;
+                    if (int.TryParse(propertyType.Name, out index))
                     {
-                        if ((uIndex >= 0) && (uIndex < setupStatus.MessageParameters.Length))
+                        if ((index >= 0) && (index < setupStatus.MessageParameters.Length))
                         {
-                            _messageParameters[uIndex] = propertyType.Value;
+                            _messageParameters[index] = propertyType.Value;
                         }
                     }
                 }
