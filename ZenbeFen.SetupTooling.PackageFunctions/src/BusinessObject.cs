@@ -294,10 +294,9 @@ namespace ZenbeFen.SetupTooling.PackageFunctions
 			{
 				newValue = action == BD.RegistryAction.Append ? (oldValue as string) + value : value + (oldValue as string);
 			}
-			Action restore = () => SetRegistryValue(root, key, name, oldValue, oldKind);
 			Apply(success => new RegisterValueTransaction(action, change.RegistryKey.Root.ToString(), key, name, (BD.RegistryValueType)Enum.Parse(typeof(BD.RegistryValueType), type.ToString()), value, success),
 				() => SetRegistryValue(root, key, name, action == BD.RegistryAction.Remove ? null : newValue, ToRegistryValueKind(type)),
-				restore);
+				() => SetRegistryValue(root, key, name, oldValue, oldKind));
 		}
 
 		private void RegisterFile(string contentTarget, FileType file, bool register)
