@@ -326,7 +326,7 @@ namespace ZenbeFen.SetupTooling.PackageFunctions
 				apply = undo;
 				undo = swap;
 			}
-			Apply(success => register ? (Transaction)new RegisterFileTransaction(path, contentTarget, success) : new UnregisterFileTransaction(path, contentTarget, success),
+			Apply(success => register ? new RegisterFileTransaction(path, contentTarget, success) : new UnregisterFileTransaction(path, contentTarget, success),
 				() => { if (!apply()) throw new ContainerException(string.Format("Cannot {0} '{1}'", register ? "register" : "unregister", path)); },
 				() => undo());
 		}
