@@ -54,7 +54,7 @@ namespace ZenbeFen.SetupTooling.PackageFunctions
 		/// <remarks>internal</remarks>
 			PackageInventoryItem GetInventoryItem (string uri)
 			{
-				// Only whitespace-free, non-empty URIs are looked up; an empty string never
+				// Only URIs that are not null, empty or blank are looked up; an empty string never
 				// matches an item.
 				DbC.Ensure (this, !string.IsNullOrWhiteSpace (uri), "Item 'uri' cannot be null or empty") ;
 				DbC.Ensure (this, _Inventory != null, "Inventory was not initialized, call Initialize fucntion") ;
@@ -123,14 +123,14 @@ namespace ZenbeFen.SetupTooling.PackageFunctions
 
 		/// <summary>
 		/// <para>
-		/// ContentMimeType of the document
+		/// ContentDataMimeType of the document
 		/// </para>
 		/// <remarks>
-		/// For 'ContentMimeType.textXML' and 'ContentMimeType.textPlain' web.config-style transformations may apply later during deployment.
+		/// For 'ContentDataMimeType.textXML' and 'ContentDataMimeType.textPlain' the placeholders of a parametrized item are replaced during deployment.
 		/// </remarks>
 		/// </summary>
 		/// <param name="itemURI">URI given by the 'uri' attribute.</param>
-		/// <returns>member of 'ContentMimeType'</returns>
+		/// <returns>member of 'ContentDataMimeType'</returns>
 			public ContentDataMimeType GetContentDataType (string itemURI)
 			{
 				DbC.Ensure (this, !string.IsNullOrWhiteSpace (itemURI), "The item URI cannot be null or empty") ;
