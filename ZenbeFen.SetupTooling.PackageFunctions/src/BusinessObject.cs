@@ -294,10 +294,9 @@ namespace ZenbeFen.SetupTooling.PackageFunctions
 			{
 				newValue = action == BD.RegistryAction.Append ? (oldValue as string) + value : value + (oldValue as string);
 			}
-			Action restore = () => SetRegistryValue(root, key, name, oldValue, oldKind);
 			Apply(success => new RegisterValueTransaction(action, change.RegistryKey.Root.ToString(), key, name, (BD.RegistryValueType)Enum.Parse(typeof(BD.RegistryValueType), type.ToString()), value, success),
 				() => SetRegistryValue(root, key, name, action == BD.RegistryAction.Remove ? null : newValue, ToRegistryValueKind(type)),
-				restore);
+				() => SetRegistryValue(root, key, name, oldValue, oldKind));
 		}
 
 		private void RegisterFile(string contentTarget, FileType file, bool register)
@@ -327,7 +326,7 @@ namespace ZenbeFen.SetupTooling.PackageFunctions
 				apply = undo;
 				undo = swap;
 			}
-			Apply(success => register ? (Transaction)new RegisterFileTransaction(path, contentTarget, success) : new UnregisterFileTransaction(path, contentTarget, success),
+			Apply(success => register ? new RegisterFileTransaction(path, contentTarget, success) : new UnregisterFileTransaction(path, contentTarget, success),
 				() => { if (!apply()) throw new ContainerException(string.Format("Cannot {0} '{1}'", register ? "register" : "unregister", path)); },
 				() => undo());
 		}
