@@ -593,15 +593,15 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 						DbC.Assert(this, verList.ContainsKey(packageVersion.ToString()), string.Format("The FeatureID '{0}' with version '{1}' not found in the database", feature.FeatureId, packageVersion));
 						if (featurePackage.NewStateSpecified)
 						{
-							PackageDependencyTreeNode tth = verList[packageVersion.ToString()];
+							PackageDependencyTreeNode featureNode = verList[packageVersion.ToString()];
 							// The XML state name is parsed by name and without case into
 							// BD.PackageState, so both enums must share their member names.
 							BD.PackageState newState = (BD.PackageState)Enum.Parse(typeof(BD.PackageState), featurePackage.NewState.ToString(), true);
 							// SetFeatureState is called only on a real change, so an unchanged
 							// entry does not recompute the tree.
-							if (tth.SetupPackage.NewState != newState)
+							if (featureNode.SetupPackage.NewState != newState)
 							{
-								this.VirtualSetupContainer.SetFeatureState(tth.SetupPackage, newState);
+								this.VirtualSetupContainer.SetFeatureState(featureNode.SetupPackage, newState);
 							}
 						}
 					}
@@ -687,9 +687,9 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 				int numberOfSetupPackages = 0;
 				foreach (Dictionary<string, PackageDependencyTreeNode> verList in this._virtualSetupContainer.FeatureDependencyTrees.Values)
 				{
-					foreach (PackageDependencyTreeNode tth in verList.Values)
+					foreach (PackageDependencyTreeNode featureNode in verList.Values)
 					{
-						if (this.HasPackageInstallationActions(tth.SetupPackage))
+						if (this.HasPackageInstallationActions(featureNode.SetupPackage))
 						{
 							numberOfSetupPackages++;
 						}
@@ -706,11 +706,11 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 				foreach (Dictionary<string, PackageDependencyTreeNode> verList in this._virtualSetupContainer.FeatureDependencyTrees.Values)
 				{
 					// Loop over all versions to uninstall
-					foreach (PackageDependencyTreeNode tth in verList.Values)
+					foreach (PackageDependencyTreeNode featureNode in verList.Values)
 					{
-						if (this.HasPackageInstallationActions(tth.SetupPackage))
+						if (this.HasPackageInstallationActions(featureNode.SetupPackage))
 						{
-							string OverallText = String.Format(FT.SetupResources.ProgressProcessingFeature, tth.SetupPackage.Title);
+							string OverallText = String.Format(FT.SetupResources.ProgressProcessingFeature, featureNode.SetupPackage.Title);
 							// The uninstall pass fills 0..50 of the overall bar and the install
 							// pass fills 50..100. Example: with 3 packages that have actions, the
 							// uninstall pass shows 0, 16, 33 and the install pass shows 50, 66,
@@ -720,14 +720,14 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 							this.SendProgressNotification(callbackNotification, OverallText, OverallProgressValue, FT.SetupResources.ProgressChecking, 0);
 
 							//check for package actions
-							if (tth.SetupPackage.ActionList.Contains(BD.PackageAction.Deactivate) ||
-								tth.SetupPackage.ActionList.Contains(BD.PackageAction.Clean) ||
-								tth.SetupPackage.ActionList.Contains(BD.PackageAction.Remove))
+							if (featureNode.SetupPackage.ActionList.Contains(BD.PackageAction.Deactivate) ||
+								featureNode.SetupPackage.ActionList.Contains(BD.PackageAction.Clean) ||
+								featureNode.SetupPackage.ActionList.Contains(BD.PackageAction.Remove))
 							{
 								List<PackageInformation> packageList = new List<PackageInformation>();
 
 								//get all packages to uninstall
-								this.VirtualSetupContainer.GetUninstallPackageList(tth.SetupPackage.Identifier, ref packageList);
+								this.VirtualSetupContainer.GetUninstallPackageList(featureNode.SetupPackage.Identifier, ref packageList);
 								// Uninstall all packages in the depenency tree
 								int currentPackage = 0;
 								foreach (PackageInformation package in packageList)
@@ -785,12 +785,12 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 					foreach (Dictionary<string, PackageDependencyTreeNode> verList in this._virtualSetupContainer.FeatureDependencyTrees.Values)
 					{
 						// Loop over all versions to install
-						foreach (PackageDependencyTreeNode tth in verList.Values)
+						foreach (PackageDependencyTreeNode featureNode in verList.Values)
 						{
-							if (this.HasPackageInstallationActions(tth.SetupPackage))
+							if (this.HasPackageInstallationActions(featureNode.SetupPackage))
 							{
 								OverallProgressValue = System.Convert.ToByte(((numberUninstalledPackages * 50) / numberOfSetupPackages) + 50);
-								string OverallText = String.Format(FT.SetupResources.ProgressProcessingFeature, tth.SetupPackage.Title);
+								string OverallText = String.Format(FT.SetupResources.ProgressProcessingFeature, featureNode.SetupPackage.Title);
 								this.SendProgressNotification(callbackNotification, OverallText, OverallProgressValue, FT.SetupResources.ProgressChecking, 0);
 
 								// All packages which are part of the dependency tree must
@@ -801,7 +801,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 								List<PackageInformation> packageList = new List<PackageInformation>();
 
 								//get all packages of the selected feature version
-								this._virtualSetupContainer.GetPackageList(tth.SetupPackage.Identifier, ref packageList);
+								this._virtualSetupContainer.GetPackageList(featureNode.SetupPackage.Identifier, ref packageList);
 
 								// Uninstall all packages in the depenency tree
 								int currentPackage = 0;
