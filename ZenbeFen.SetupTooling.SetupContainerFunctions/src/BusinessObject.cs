@@ -336,24 +336,24 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 				//compare the setup container identifier
 				if (File.Exists(pathOfTargetSetupContainer) && !string.IsNullOrWhiteSpace(pathOfSourceSetupContainer))
 				{
-					string tdtIdentifier = string.Empty;
-					using (Package tdtPackage = Package.Open(pathOfTargetSetupContainer, FileMode.Open, FileAccess.Read))
+					string targetIdentifier = string.Empty;
+					using (Package targetPackage = Package.Open(pathOfTargetSetupContainer, FileMode.Open, FileAccess.Read))
 					{
 						// Identifiers are trimmed and compared without case. A missing identifier
 						// makes Trim throw, which the general catch turns into code 18.
-						tdtIdentifier = tdtPackage.PackageProperties.Identifier.Trim();
+						targetIdentifier = targetPackage.PackageProperties.Identifier.Trim();
 					}
 					
-					string sdtIdentifier = string.Empty;
-					using (Package sdtPackage = Package.Open(pathOfSourceSetupContainer, FileMode.Open, FileAccess.Read))
+					string sourceIdentifier = string.Empty;
+					using (Package sourcePackage = Package.Open(pathOfSourceSetupContainer, FileMode.Open, FileAccess.Read))
 					{
-						sdtIdentifier = sdtPackage.PackageProperties.Identifier.Trim();
+						sourceIdentifier = sourcePackage.PackageProperties.Identifier.Trim();
 					}
 				
-					if (!string.Equals(tdtIdentifier, sdtIdentifier, StringComparison.InvariantCultureIgnoreCase))
+					if (!string.Equals(targetIdentifier, sourceIdentifier, StringComparison.InvariantCultureIgnoreCase))
 					{
-						string verificationFailureReason = string.Format("Source setup container '{0}' identifier '{1}' don't equal with target setup container '{2}' identifier '{3}'!", pathOfSourceSetupContainer, sdtIdentifier, pathOfTargetSetupContainer, tdtIdentifier);
-						status = new ContainerStatus(XST.StatusType.Failure, 48, verificationFailureReason, pathOfSourceSetupContainer, sdtIdentifier, pathOfTargetSetupContainer, tdtIdentifier);
+						string verificationFailureReason = string.Format("Source setup container '{0}' identifier '{1}' don't equal with target setup container '{2}' identifier '{3}'!", pathOfSourceSetupContainer, sourceIdentifier, pathOfTargetSetupContainer, targetIdentifier);
+						status = new ContainerStatus(XST.StatusType.Failure, 48, verificationFailureReason, pathOfSourceSetupContainer, sourceIdentifier, pathOfTargetSetupContainer, targetIdentifier);
 						status.ToLogger(_logger, _logSource);
 						throw status;
 					}
