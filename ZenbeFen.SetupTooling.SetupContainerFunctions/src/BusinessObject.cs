@@ -29,7 +29,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 		#region Private Consts
 		private const char   _UriParameterSplitter = ';';
 		private const char   _UriKeyValueSplitter  = '=';
-		private const int    _NumbeOfKeyValueElements = 2;
+		private const int    _NumberOfKeyValueElements = 2;
 		private const int    _KeyValuePairIndexKey = 0;		
 		private const int    _KeyValuePairIndexValue = 1;
 		private const string _UriParameterKeyIdentifier = "ident";
@@ -1695,10 +1695,10 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 								{
 									using (CNBO.BusinessObject packageBO = new CNBO.BusinessObject(this._logger))
 									{
-										string inventoyPackageVerifyReturn;
-										if (!packageBO.Verify(environment.SetupPackageStream, this._virtualSetupContainer.PropertiesManager.ToContainerProperties(), out inventoyPackageVerifyReturn))
+										string inventoryPackageVerifyReturn;
+										if (!packageBO.Verify(environment.SetupPackageStream, this._virtualSetupContainer.PropertiesManager.ToContainerProperties(), out inventoryPackageVerifyReturn))
 										{
-											XST.SetupStatus verifyStatus = XH.SetupStatusSerializer.Deserialize(inventoyPackageVerifyReturn);
+											XST.SetupStatus verifyStatus = XH.SetupStatusSerializer.Deserialize(inventoryPackageVerifyReturn);
 											status = this.VerifyError(callbackNotification, verifyStatus.Message);
 										}
 									}
@@ -2200,7 +2200,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 				foreach (string reference in validTargetUri.Split(_UriParameterSplitter))
 				{
 					string[] referenceParts = reference.Split(_UriKeyValueSplitter);
-					if (referenceParts.Length == _NumbeOfKeyValueElements)
+					if (referenceParts.Length == _NumberOfKeyValueElements)
 					{
 						switch(referenceParts[_KeyValuePairIndexKey].ToLowerInvariant().Trim())
 						{
@@ -2780,8 +2780,8 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 					if (useExtractedPackage)
 					{
 						//Open the extracted cntx package on target container
-						string cntxExtracedPackageFilename = this.CntxPackageFilename(environment.PackageInformation.Uri);
-						environment.SetupPackageStream = File.Open(cntxExtracedPackageFilename, FileMode.Open, FileAccess.ReadWrite);
+						string cntxExtractedPackageFilename = this.CntxPackageFilename(environment.PackageInformation.Uri);
+						environment.SetupPackageStream = File.Open(cntxExtractedPackageFilename, FileMode.Open, FileAccess.ReadWrite);
 					}
 					else
 					{
