@@ -3094,12 +3094,12 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 				// The overall value falls by an equal share per entry. Example: starting at 60
 				// with 4 entries it goes 60, 45, 30, 15. The counters are bytes, so the arithmetic
 				// wraps rather than going negative.
-				byte overallProcessingStepCounter = (byte)(featureProgress / numberOfTransactionEntries);
+				byte featureProgressShare = (byte)(featureProgress / numberOfTransactionEntries);
 				// This divides by the number of features, so at least one feature must exist when
 				// the log is not empty.
-				byte overallProcessingPackageCounter = (byte)(((numberOfPackages - numberOfFeatures) * featureProgress / numberOfFeatures + packageProgress) / numberOfTransactionEntries);
+				byte packageProgressShare = (byte)(((numberOfPackages - numberOfFeatures) * featureProgress / numberOfFeatures + packageProgress) / numberOfTransactionEntries);
 
-				byte stepProgressCounter = featureProgress;
+				byte featureProgressCounter = featureProgress;
 				byte packageProgressCounter = packageProgress;
 
 				//Apply transaction log to rollback the failed installation attempt
@@ -3149,19 +3149,19 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 						}
 
 						//Send rollback progress notification
-						this.SendProgressNotification(callback, FT.SetupResources.ProgressRollback, stepProgressCounter, string.Format(FT.SetupResources.ProgressRollbackPackage, information.Title), packageProgressCounter);
+						this.SendProgressNotification(callback, FT.SetupResources.ProgressRollback, featureProgressCounter, string.Format(FT.SetupResources.ProgressRollbackPackage, information.Title), packageProgressCounter);
 
 						// Step progress wraps back up by 100 minus the share whenever it would
 						// drop below one share, so the step bar cycles instead of underflowing.
-						stepProgressCounter -= overallProcessingStepCounter;
+						featureProgressCounter -= featureProgressShare;
 						
-						if (packageProgressCounter < overallProcessingPackageCounter)
+						if (packageProgressCounter < packageProgressShare)
 						{
-							packageProgressCounter += (byte)(_StepPrecision - overallProcessingPackageCounter);
+							packageProgressCounter += (byte)(_StepPrecision - packageProgressShare);
 						}
 						else
 						{
-							packageProgressCounter -= overallProcessingPackageCounter;
+							packageProgressCounter -= packageProgressShare;
 						}
 					}
 				}
