@@ -1403,7 +1403,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 			int stepProgressPercent = (stepProgress * _StepPrecision) / stepProgressAll;
 			// The result is narrowed to byte further down, so overallProgressStart and
 			// overallProgressEnd are expected to stay within 0..100.
-			int overallProgress = (int)(overallProgressStart + stepProgressPercent * (overallProgressEnd - overallProgressStart) / _StepPrecision);
+			int overallProgress = overallProgressStart + stepProgressPercent * (overallProgressEnd - overallProgressStart) / _StepPrecision;
 
 			SendProgressNotification(callbackNotification, overallProgressText, (byte)overallProgress, stepProgressText, (byte)stepProgressPercent);
 		}
@@ -2235,7 +2235,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 		/// </summary>
 		private ContainerStatus VerifyError(W.DelegateCallbackNotification callbackNotification, string errorMessage)
 		{
-			NotificationSender.SendProgressNotification(callbackNotification, _logger, _logSource, FT.SetupResources.ProgressVerifySetupContainer, (byte)0, errorMessage, (byte)0);
+			NotificationSender.SendProgressNotification(callbackNotification, _logger, _logSource, FT.SetupResources.ProgressVerifySetupContainer, 0, errorMessage, 0);
 			return new ContainerStatus(XST.StatusType.Information, new ContainerException(errorMessage), 20, "Verification has failed.");
 		}
 		#endregion

@@ -97,7 +97,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
                                                   errorMessage, 00);
 
       return new ContainerStatus(ZenbeFen.SetupTooling.XML.Status.StatusType.Error,
-                                (uint)(int)ER_CONTAINER_MESSAGE.ER_NOTIFICATIONFAILED,
+                                (uint)ER_CONTAINER_MESSAGE.ER_NOTIFICATIONFAILED,
                                 errorMessage);
     }
     #endregion
