@@ -1062,7 +1062,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 
 			if (status.StatusCode == 0)
 			{
-				status = this.VerifyPackageTree(callbackNotification, _VerifyProgressPackageTree, 100);
+				status = this.VerifyPackageTree(callbackNotification, _VerifyProgressPackageTree, _VerifyProgressEnd);
 			}
 
 			if (!status.IsSuccess())
