@@ -2481,8 +2481,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 				List<XIF.PackageType> requiredPackages = new List<XIF.PackageType>();
 				foreach (PackageDependencyTreeNode dependency in feature.Dependencies)
 				{
-					XIF.PackageType dependencyPackage = BuildRequiredPackages(dependency);
-					requiredPackages.Add(dependencyPackage);
+					requiredPackages.Add(BuildRequiredPackages(dependency));
 
 				}
 				xmlPackage.PackageProperties.RequiredPackages = requiredPackages.ToArray();
@@ -2809,8 +2808,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 		/// </summary>
 		bool ActivatePackage(PackageActionEnvironment environment)
 		{
-			string logMessage = string.Format("ActivatePackage: {0}({1}, {2})\n", environment.PackageInformation.Title, environment.PackageInformation.Identifier, environment.PackageInformation.Version);
-			this._logger.LogInfo(this._logSource, logMessage);
+			this._logger.LogInfo(this._logSource, string.Format("ActivatePackage: {0}({1}, {2})\n", environment.PackageInformation.Title, environment.PackageInformation.Identifier, environment.PackageInformation.Version));
 			bool success = false;
 
 			// Set the stream of the setup package
@@ -3186,9 +3184,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 			string packageCntxRootDir = Path.Combine(targetContainerRootDir, "DeployedPackages");
 			string packageCntxFilename = Path.ChangeExtension(packageFileName, ".cntx");
             
-			String fullPath = Path.Combine(packageCntxRootDir, packageCntxFilename);
-            
-			return fullPath;
+			return Path.Combine(packageCntxRootDir, packageCntxFilename);
 		}
 
 		// Creates the _cntx package, if it does not exist
