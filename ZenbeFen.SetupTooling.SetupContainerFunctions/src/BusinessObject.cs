@@ -2895,7 +2895,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 			this._logger.LogInfo(this._logSource, string.Format("CleanPackage: {0}({1}, {2})\n", environment.PackageInformation.Title, environment.PackageInformation.Identifier, environment.PackageInformation.Version));
 			bool success = true;
 
-			// Set install state to deployed
+			// Set install state to available
 			this.SetInventoryState(environment, XML.PackageStateType.available);
 
 			// Set the stream of the setup package
