@@ -29,7 +29,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 		#region Private Consts
 		private const char   _UriParameterSplitter = ';';
 		private const char   _UriKeyValueSplitter  = '=';
-		private const int    _NumbeOfKeyValueElements = 2;
+		private const int    _NumberOfKeyValueElements = 2;
 		private const int    _KeyValuePairIndexKey = 0;		
 		private const int    _KeyValuePairIndexValue = 1;
 		private const string _UriParameterKeyIdentifier = "ident";
@@ -336,24 +336,24 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 				//compare the setup container identifier
 				if (File.Exists(pathOfTargetSetupContainer) && !string.IsNullOrWhiteSpace(pathOfSourceSetupContainer))
 				{
-					string tdtIdentifier = string.Empty;
-					using (Package tdtPackage = Package.Open(pathOfTargetSetupContainer, FileMode.Open, FileAccess.Read))
+					string targetIdentifier = string.Empty;
+					using (Package targetPackage = Package.Open(pathOfTargetSetupContainer, FileMode.Open, FileAccess.Read))
 					{
 						// Identifiers are trimmed and compared without case. A missing identifier
 						// makes Trim throw, which the general catch turns into code 18.
-						tdtIdentifier = tdtPackage.PackageProperties.Identifier.Trim();
+						targetIdentifier = targetPackage.PackageProperties.Identifier.Trim();
 					}
 					
-					string sdtIdentifier = string.Empty;
-					using (Package sdtPackage = Package.Open(pathOfSourceSetupContainer, FileMode.Open, FileAccess.Read))
+					string sourceIdentifier = string.Empty;
+					using (Package sourcePackage = Package.Open(pathOfSourceSetupContainer, FileMode.Open, FileAccess.Read))
 					{
-						sdtIdentifier = sdtPackage.PackageProperties.Identifier.Trim();
+						sourceIdentifier = sourcePackage.PackageProperties.Identifier.Trim();
 					}
 				
-					if (!string.Equals(tdtIdentifier, sdtIdentifier, StringComparison.InvariantCultureIgnoreCase))
+					if (!string.Equals(targetIdentifier, sourceIdentifier, StringComparison.InvariantCultureIgnoreCase))
 					{
-						string verificationFailureReason = string.Format("Source setup container '{0}' identifier '{1}' don't equal with target setup container '{2}' identifier '{3}'!", pathOfSourceSetupContainer, sdtIdentifier, pathOfTargetSetupContainer, tdtIdentifier);
-						status = new ContainerStatus(XST.StatusType.Failure, 48, verificationFailureReason, pathOfSourceSetupContainer, sdtIdentifier, pathOfTargetSetupContainer, tdtIdentifier);
+						string verificationFailureReason = string.Format("Source setup container '{0}' identifier '{1}' don't equal with target setup container '{2}' identifier '{3}'!", pathOfSourceSetupContainer, sourceIdentifier, pathOfTargetSetupContainer, targetIdentifier);
+						status = new ContainerStatus(XST.StatusType.Failure, 48, verificationFailureReason, pathOfSourceSetupContainer, sourceIdentifier, pathOfTargetSetupContainer, targetIdentifier);
 						status.ToLogger(_logger, _logSource);
 						throw status;
 					}
@@ -593,15 +593,15 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 						DbC.Assert(this, verList.ContainsKey(packageVersion.ToString()), string.Format("The FeatureID '{0}' with version '{1}' not found in the database", feature.FeatureId, packageVersion));
 						if (featurePackage.NewStateSpecified)
 						{
-							PackageDependencyTreeNode tth = verList[packageVersion.ToString()];
+							PackageDependencyTreeNode featureNode = verList[packageVersion.ToString()];
 							// The XML state name is parsed by name and without case into
 							// BD.PackageState, so both enums must share their member names.
 							BD.PackageState newState = (BD.PackageState)Enum.Parse(typeof(BD.PackageState), featurePackage.NewState.ToString(), true);
 							// SetFeatureState is called only on a real change, so an unchanged
 							// entry does not recompute the tree.
-							if (tth.SetupPackage.NewState != newState)
+							if (featureNode.SetupPackage.NewState != newState)
 							{
-								this.VirtualSetupContainer.SetFeatureState(tth.SetupPackage, newState);
+								this.VirtualSetupContainer.SetFeatureState(featureNode.SetupPackage, newState);
 							}
 						}
 					}
@@ -687,9 +687,9 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 				int numberOfSetupPackages = 0;
 				foreach (Dictionary<string, PackageDependencyTreeNode> verList in this._virtualSetupContainer.FeatureDependencyTrees.Values)
 				{
-					foreach (PackageDependencyTreeNode tth in verList.Values)
+					foreach (PackageDependencyTreeNode featureNode in verList.Values)
 					{
-						if (this.HasPackageInstallationActions(tth.SetupPackage))
+						if (this.HasPackageInstallationActions(featureNode.SetupPackage))
 						{
 							numberOfSetupPackages++;
 						}
@@ -706,11 +706,11 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 				foreach (Dictionary<string, PackageDependencyTreeNode> verList in this._virtualSetupContainer.FeatureDependencyTrees.Values)
 				{
 					// Loop over all versions to uninstall
-					foreach (PackageDependencyTreeNode tth in verList.Values)
+					foreach (PackageDependencyTreeNode featureNode in verList.Values)
 					{
-						if (this.HasPackageInstallationActions(tth.SetupPackage))
+						if (this.HasPackageInstallationActions(featureNode.SetupPackage))
 						{
-							string OverallText = String.Format(FT.SetupResources.ProgressProcessingFeature, tth.SetupPackage.Title);
+							string OverallText = String.Format(FT.SetupResources.ProgressProcessingFeature, featureNode.SetupPackage.Title);
 							// The uninstall pass fills 0..50 of the overall bar and the install
 							// pass fills 50..100. Example: with 3 packages that have actions, the
 							// uninstall pass shows 0, 16, 33 and the install pass shows 50, 66,
@@ -720,14 +720,14 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 							this.SendProgressNotification(callbackNotification, OverallText, OverallProgressValue, FT.SetupResources.ProgressChecking, 0);
 
 							//check for package actions
-							if (tth.SetupPackage.ActionList.Contains(BD.PackageAction.Deactivate) ||
-								tth.SetupPackage.ActionList.Contains(BD.PackageAction.Clean) ||
-								tth.SetupPackage.ActionList.Contains(BD.PackageAction.Remove))
+							if (featureNode.SetupPackage.ActionList.Contains(BD.PackageAction.Deactivate) ||
+								featureNode.SetupPackage.ActionList.Contains(BD.PackageAction.Clean) ||
+								featureNode.SetupPackage.ActionList.Contains(BD.PackageAction.Remove))
 							{
 								List<PackageInformation> packageList = new List<PackageInformation>();
 
 								//get all packages to uninstall
-								this.VirtualSetupContainer.GetUninstallPackageList(tth.SetupPackage.Identifier, ref packageList);
+								this.VirtualSetupContainer.GetUninstallPackageList(featureNode.SetupPackage.Identifier, ref packageList);
 								// Uninstall all packages in the depenency tree
 								int currentPackage = 0;
 								foreach (PackageInformation package in packageList)
@@ -785,12 +785,12 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 					foreach (Dictionary<string, PackageDependencyTreeNode> verList in this._virtualSetupContainer.FeatureDependencyTrees.Values)
 					{
 						// Loop over all versions to install
-						foreach (PackageDependencyTreeNode tth in verList.Values)
+						foreach (PackageDependencyTreeNode featureNode in verList.Values)
 						{
-							if (this.HasPackageInstallationActions(tth.SetupPackage))
+							if (this.HasPackageInstallationActions(featureNode.SetupPackage))
 							{
 								OverallProgressValue = System.Convert.ToByte(((numberUninstalledPackages * 50) / numberOfSetupPackages) + 50);
-								string OverallText = String.Format(FT.SetupResources.ProgressProcessingFeature, tth.SetupPackage.Title);
+								string OverallText = String.Format(FT.SetupResources.ProgressProcessingFeature, featureNode.SetupPackage.Title);
 								this.SendProgressNotification(callbackNotification, OverallText, OverallProgressValue, FT.SetupResources.ProgressChecking, 0);
 
 								// All packages which are part of the dependency tree must
@@ -801,7 +801,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 								List<PackageInformation> packageList = new List<PackageInformation>();
 
 								//get all packages of the selected feature version
-								this._virtualSetupContainer.GetPackageList(tth.SetupPackage.Identifier, ref packageList);
+								this._virtualSetupContainer.GetPackageList(featureNode.SetupPackage.Identifier, ref packageList);
 
 								// Uninstall all packages in the depenency tree
 								int currentPackage = 0;
@@ -1062,7 +1062,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 
 			if (status.StatusCode == 0)
 			{
-				status = this.VerifyPackageTree(callbackNotification, _VerifyProgressPackageTree, 100);
+				status = this.VerifyPackageTree(callbackNotification, _VerifyProgressPackageTree, _VerifyProgressEnd);
 			}
 
 			if (!status.IsSuccess())
@@ -1403,7 +1403,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 			int stepProgressPercent = (stepProgress * _StepPrecision) / stepProgressAll;
 			// The result is narrowed to byte further down, so overallProgressStart and
 			// overallProgressEnd are expected to stay within 0..100.
-			int overallProgress = (int)(overallProgressStart + stepProgressPercent * (overallProgressEnd - overallProgressStart) / _StepPrecision);
+			int overallProgress = overallProgressStart + stepProgressPercent * (overallProgressEnd - overallProgressStart) / _StepPrecision;
 
 			SendProgressNotification(callbackNotification, overallProgressText, (byte)overallProgress, stepProgressText, (byte)stepProgressPercent);
 		}
@@ -1695,10 +1695,10 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 								{
 									using (CNBO.BusinessObject packageBO = new CNBO.BusinessObject(this._logger))
 									{
-										string inventoyPackageVerifyReturn;
-										if (!packageBO.Verify(environment.SetupPackageStream, this._virtualSetupContainer.PropertiesManager.ToContainerProperties(), out inventoyPackageVerifyReturn))
+										string inventoryPackageVerifyReturn;
+										if (!packageBO.Verify(environment.SetupPackageStream, this._virtualSetupContainer.PropertiesManager.ToContainerProperties(), out inventoryPackageVerifyReturn))
 										{
-											XST.SetupStatus verifyStatus = XH.SetupStatusSerializer.Deserialize(inventoyPackageVerifyReturn);
+											XST.SetupStatus verifyStatus = XH.SetupStatusSerializer.Deserialize(inventoryPackageVerifyReturn);
 											status = this.VerifyError(callbackNotification, verifyStatus.Message);
 										}
 									}
@@ -2200,7 +2200,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 				foreach (string reference in validTargetUri.Split(_UriParameterSplitter))
 				{
 					string[] referenceParts = reference.Split(_UriKeyValueSplitter);
-					if (referenceParts.Length == _NumbeOfKeyValueElements)
+					if (referenceParts.Length == _NumberOfKeyValueElements)
 					{
 						switch(referenceParts[_KeyValuePairIndexKey].ToLowerInvariant().Trim())
 						{
@@ -2235,7 +2235,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 		/// </summary>
 		private ContainerStatus VerifyError(W.DelegateCallbackNotification callbackNotification, string errorMessage)
 		{
-			NotificationSender.SendProgressNotification(callbackNotification, _logger, _logSource, FT.SetupResources.ProgressVerifySetupContainer, (byte)0, errorMessage, (byte)0);
+			NotificationSender.SendProgressNotification(callbackNotification, _logger, _logSource, FT.SetupResources.ProgressVerifySetupContainer, 0, errorMessage, 0);
 			return new ContainerStatus(XST.StatusType.Information, new ContainerException(errorMessage), 20, "Verification has failed.");
 		}
 		#endregion
@@ -2481,8 +2481,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 				List<XIF.PackageType> requiredPackages = new List<XIF.PackageType>();
 				foreach (PackageDependencyTreeNode dependency in feature.Dependencies)
 				{
-					XIF.PackageType dependencyPackage = BuildRequiredPackages(dependency);
-					requiredPackages.Add(dependencyPackage);
+					requiredPackages.Add(BuildRequiredPackages(dependency));
 
 				}
 				xmlPackage.PackageProperties.RequiredPackages = requiredPackages.ToArray();
@@ -2780,8 +2779,8 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 					if (useExtractedPackage)
 					{
 						//Open the extracted cntx package on target container
-						string cntxExtracedPackageFilename = this.CntxPackageFilename(environment.PackageInformation.Uri);
-						environment.SetupPackageStream = File.Open(cntxExtracedPackageFilename, FileMode.Open, FileAccess.ReadWrite);
+						string cntxExtractedPackageFilename = this.CntxPackageFilename(environment.PackageInformation.Uri);
+						environment.SetupPackageStream = File.Open(cntxExtractedPackageFilename, FileMode.Open, FileAccess.ReadWrite);
 					}
 					else
 					{
@@ -2809,8 +2808,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 		/// </summary>
 		bool ActivatePackage(PackageActionEnvironment environment)
 		{
-			string logMessage = string.Format("ActivatePackage: {0}({1}, {2})\n", environment.PackageInformation.Title, environment.PackageInformation.Identifier, environment.PackageInformation.Version);
-			this._logger.LogInfo(this._logSource, logMessage);
+			this._logger.LogInfo(this._logSource, string.Format("ActivatePackage: {0}({1}, {2})\n", environment.PackageInformation.Title, environment.PackageInformation.Identifier, environment.PackageInformation.Version));
 			bool success = false;
 
 			// Set the stream of the setup package
@@ -2897,7 +2895,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 			this._logger.LogInfo(this._logSource, string.Format("CleanPackage: {0}({1}, {2})\n", environment.PackageInformation.Title, environment.PackageInformation.Identifier, environment.PackageInformation.Version));
 			bool success = true;
 
-			// Set install state to deployed
+			// Set install state to available
 			this.SetInventoryState(environment, XML.PackageStateType.available);
 
 			// Set the stream of the setup package
@@ -3094,12 +3092,12 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 				// The overall value falls by an equal share per entry. Example: starting at 60
 				// with 4 entries it goes 60, 45, 30, 15. The counters are bytes, so the arithmetic
 				// wraps rather than going negative.
-				byte overallProcessingStepCounter = (byte)(featureProgress / numberOfTransactionEntries);
+				byte featureProgressShare = (byte)(featureProgress / numberOfTransactionEntries);
 				// This divides by the number of features, so at least one feature must exist when
 				// the log is not empty.
-				byte overallProcessingPackageCounter = (byte)(((numberOfPackages - numberOfFeatures) * featureProgress / numberOfFeatures + packageProgress) / numberOfTransactionEntries);
+				byte packageProgressShare = (byte)(((numberOfPackages - numberOfFeatures) * featureProgress / numberOfFeatures + packageProgress) / numberOfTransactionEntries);
 
-				byte stepProgressCounter = featureProgress;
+				byte featureProgressCounter = featureProgress;
 				byte packageProgressCounter = packageProgress;
 
 				//Apply transaction log to rollback the failed installation attempt
@@ -3149,19 +3147,19 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 						}
 
 						//Send rollback progress notification
-						this.SendProgressNotification(callback, FT.SetupResources.ProgressRollback, stepProgressCounter, string.Format(FT.SetupResources.ProgressRollbackPackage, information.Title), packageProgressCounter);
+						this.SendProgressNotification(callback, FT.SetupResources.ProgressRollback, featureProgressCounter, string.Format(FT.SetupResources.ProgressRollbackPackage, information.Title), packageProgressCounter);
 
 						// Step progress wraps back up by 100 minus the share whenever it would
 						// drop below one share, so the step bar cycles instead of underflowing.
-						stepProgressCounter -= overallProcessingStepCounter;
+						featureProgressCounter -= featureProgressShare;
 						
-						if (packageProgressCounter < overallProcessingPackageCounter)
+						if (packageProgressCounter < packageProgressShare)
 						{
-							packageProgressCounter += (byte)(_StepPrecision - overallProcessingPackageCounter);
+							packageProgressCounter += (byte)(_StepPrecision - packageProgressShare);
 						}
 						else
 						{
-							packageProgressCounter -= overallProcessingPackageCounter;
+							packageProgressCounter -= packageProgressShare;
 						}
 					}
 				}
@@ -3186,9 +3184,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 			string packageCntxRootDir = Path.Combine(targetContainerRootDir, "DeployedPackages");
 			string packageCntxFilename = Path.ChangeExtension(packageFileName, ".cntx");
             
-			String fullPath = Path.Combine(packageCntxRootDir, packageCntxFilename);
-            
-			return fullPath;
+			return Path.Combine(packageCntxRootDir, packageCntxFilename);
 		}
 
 		// Creates the _cntx package, if it does not exist
