@@ -444,10 +444,10 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
             {
                 SetupContainerInventory targetInventory = XMLHelper.Deserialize(targetInventoryStream, typeof(SetupContainerInventory)) as SetupContainerInventory;
                 DbC.Assert(this, targetInventory != null, "Target Setup Container Inventory Part is no valid SetupContainerInventory!");
-                foreach (var packge in targetInventory.Packages)
+                foreach (var package in targetInventory.Packages)
                 {
-                    if (packge.State != PackageStateType.missing)
-                        keepParts.Add(packge.URI);
+                    if (package.State != PackageStateType.missing)
+                        keepParts.Add(package.URI);
                 }
             }
 
@@ -569,16 +569,16 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
             // create part for setup container parent properties and a relation to it
             ///////////////////////////////////////////////////////////////////
             PackagePart partContainerProperties = null;
-            Uri setupProperitesUri = PackUriHelper.CreatePartUri(new Uri("/properties/parent-properties.xml", UriKind.Relative));
-            if (!_targetSetupContainer.PartExists(setupProperitesUri))
+            Uri setupPropertiesUri = PackUriHelper.CreatePartUri(new Uri("/properties/parent-properties.xml", UriKind.Relative));
+            if (!_targetSetupContainer.PartExists(setupPropertiesUri))
             {
                 // create properties part for parent container
-                partContainerProperties = _targetSetupContainer.CreatePart(setupProperitesUri, "application/setup-tooling.container.description-parent-properties+xml");
+                partContainerProperties = _targetSetupContainer.CreatePart(setupPropertiesUri, "application/setup-tooling.container.description-parent-properties+xml");
                 partDescription.CreateRelationship(partContainerProperties.Uri, TargetMode.Internal, "http://schemas.zenbefen.biz/setup-tooling/2014/container/relationships/description-properties+xml");
                 _logger.LogInfo(LogSource, String.Format("Created relationship to part {0}", partDescription.Uri.OriginalString));
             }
             else
-                partContainerProperties = _targetSetupContainer.GetPart(setupProperitesUri);
+                partContainerProperties = _targetSetupContainer.GetPart(setupPropertiesUri);
             DbC.Assert(this, partDescription != null, "Cannot create 'parent properties part'");
 
             _logger.LogInfo(LogSource, String.Format("Write parent properties into setup container to part {0}", partContainerProperties.Uri.OriginalString));
@@ -590,10 +590,10 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
             ////////////////////////////////////////////////////////////////////
             //// create part for assemlby description and a relation to it
             ////////////////////////////////////////////////////////////////////
-            Uri setupContainerDescriptionAssambelyUri = PackUriHelper.CreatePartUri(new Uri("/assembly/assembly-description.xml", UriKind.Relative));
-            if (!_targetSetupContainer.PartExists(setupContainerDescriptionAssambelyUri))
+            Uri setupContainerDescriptionAssemblyUri = PackUriHelper.CreatePartUri(new Uri("/assembly/assembly-description.xml", UriKind.Relative));
+            if (!_targetSetupContainer.PartExists(setupContainerDescriptionAssemblyUri))
             {
-                var partAssemblyDescription = ClonePackagePart(_sourceSetupContainer, _targetSetupContainer, setupContainerDescriptionAssambelyUri);
+                var partAssemblyDescription = ClonePackagePart(_sourceSetupContainer, _targetSetupContainer, setupContainerDescriptionAssemblyUri);
 
                 DbC.Assert(this, partAssemblyDescription != null, "Cannot create 'assembly description part'");
 
@@ -925,10 +925,10 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
             ////////////////////////////////////////////////////////////////////////////////
             using (Stream packageStream = GetPackageStream(packageURI))
             {
-                using (Package packagePackage = Package.Open(packageStream))
+                using (Package packageContainer = Package.Open(packageStream))
                 {
                     // get dependencies
-                    var dependentPackageParts = packagePackage.GetRelationshipsByType("http://schemas.zenbefen.biz/setup-tooling/2014/container/relationships/external-dependency");
+                    var dependentPackageParts = packageContainer.GetRelationshipsByType("http://schemas.zenbefen.biz/setup-tooling/2014/container/relationships/external-dependency");
                     foreach (var dependentPackagePart in dependentPackageParts)
                     {
                         dependencies.Add(new PackageDependency(dependentPackagePart.TargetUri));
@@ -1649,12 +1649,12 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
             var featurePackages = GetFeatureList();
             foreach (var package in featurePackages)
             {
-                var dependecyTree = BuildDependencyTree(package, inventoryDatabase);
+                var dependencyTree = BuildDependencyTree(package, inventoryDatabase);
 
-                if (!featureDependencyTrees.ContainsKey(dependecyTree.SetupPackage.Identifier.ToLowerInvariant()))
-                    featureDependencyTrees[dependecyTree.SetupPackage.Identifier.ToLowerInvariant()] = new Dictionary<string, PackageDependencyTreeNode>();
+                if (!featureDependencyTrees.ContainsKey(dependencyTree.SetupPackage.Identifier.ToLowerInvariant()))
+                    featureDependencyTrees[dependencyTree.SetupPackage.Identifier.ToLowerInvariant()] = new Dictionary<string, PackageDependencyTreeNode>();
 
-                featureDependencyTrees[dependecyTree.SetupPackage.Identifier.ToLowerInvariant()].Add(dependecyTree.SetupPackage.Version.ToString(), dependecyTree);
+                featureDependencyTrees[dependencyTree.SetupPackage.Identifier.ToLowerInvariant()].Add(dependencyTree.SetupPackage.Version.ToString(), dependencyTree);
             }
 
             return featureDependencyTrees;
@@ -1662,13 +1662,13 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
         private PackageInformation GetPackageInformation(PackageDependency dependency, Dictionary<string /*Ident*/, Dictionary<string /*Version*/, PackageInformation>> setupInventory)
         {
             PackageInformation dependentPackage = null;
-            var iteraterVersions = setupInventory[dependency.Identifier.ToLowerInvariant()];
+            var packageVersions = setupInventory[dependency.Identifier.ToLowerInvariant()];
             if (dependency.PackageVersion != null)
-                dependentPackage = iteraterVersions[dependency.PackageVersion.ToString()];
+                dependentPackage = packageVersions[dependency.PackageVersion.ToString()];
             else
             {
                 PackageInformation tmpPackage = null;
-                foreach (var version in iteraterVersions)
+                foreach (var version in packageVersions)
                 {
                     // This picks the highest version by a linear scan. The result matches
                     // GetPackageWithHighestVersion without parsing the key strings.
@@ -1684,8 +1684,8 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
             // building the tree with a ContainerException.
             if (!String.IsNullOrWhiteSpace(dependency.Checksum))
             {
-                var setupSetupcontainerCheckSum = CalculateChecksum(dependentPackage.Uri);
-                if (!String.Equals(setupSetupcontainerCheckSum.Trim(), dependency.Checksum.Trim(), StringComparison.OrdinalIgnoreCase))
+                var packageChecksum = CalculateChecksum(dependentPackage.Uri);
+                if (!String.Equals(packageChecksum.Trim(), dependency.Checksum.Trim(), StringComparison.OrdinalIgnoreCase))
                 {
                     var debugMessage = String.Format("Checksum of package '{0}' with URI {1} does not match the checksum required by dependency '{2}'.", dependentPackage.Identifier, dependentPackage.Uri, dependency.ToString());
                     _logger.LogError(LogSource, debugMessage);
