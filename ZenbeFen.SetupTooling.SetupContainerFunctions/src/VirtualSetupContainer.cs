@@ -860,20 +860,20 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
         /// <param name="deletePartUri">The URI of the package to be deleted.</param>
         public static void DeletePackagePart(Package sourceContainer, Uri deletePartUri)
         {
-            var relationToDelete = sourceContainer.GetPart(deletePartUri);
-            var partToDelete = new List<string>();
-            foreach (PackageRelationship relationship in relationToDelete.GetRelationships())
+            var part = sourceContainer.GetPart(deletePartUri);
+            var relationshipIds = new List<string>();
+            foreach (PackageRelationship relationship in part.GetRelationships())
             {
                 // delete the targeted parts recursively
                 if (sourceContainer.PartExists(relationship.TargetUri))
                     DeletePackagePart(sourceContainer, relationship.TargetUri);
 
-                partToDelete.Add(relationship.Id);
+                relationshipIds.Add(relationship.Id);
             }
 
-            foreach (var partUri in partToDelete)
+            foreach (var relationshipId in relationshipIds)
             {
-                relationToDelete.DeleteRelationship(partUri);
+                part.DeleteRelationship(relationshipId);
             }
 
             if(sourceContainer.PartExists(deletePartUri))
