@@ -1522,7 +1522,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 
         private void UpdateCountersOfDependentPackages(PackageInformation packageInfo, PackageState counterType, Dictionary<PackageState, List<string>> packagesWithUpdatedChildren)
         {
-            bool foundMatch = false;
+            bool updateChildren = false;
 
             foreach (var dependency in packageInfo.Dependencies)
             {
@@ -1540,29 +1540,29 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
                 ////////////////////////////////////////////////////////////////////////////////////////
                 // update counters in packages based on available, deployed or activated
                 ////////////////////////////////////////////////////////////////////////////////////////
-                foundMatch = false;
+                updateChildren = false;
                 switch (counterType)
                 {
                 case PackageState.Available:
                     // The dependent package's counter always rises by one for each referencing
                     // parent. Only the walk further down is guarded by the visited set.
                     dependentPackage.InitRefCounterAvailable(dependentPackage.RefCounterAvailable + 1);
-                    foundMatch = (packagesWithUpdatedChildren[PackageState.Available].Contains(uniqueIdent) == false);
+                    updateChildren = (packagesWithUpdatedChildren[PackageState.Available].Contains(uniqueIdent) == false);
                     break;
                 case PackageState.Deployed:
                     dependentPackage.InitRefCounterDeployed(dependentPackage.RefCounterDeployed + 1);
-                    foundMatch = (packagesWithUpdatedChildren[PackageState.Deployed].Contains(uniqueIdent) == false);
+                    updateChildren = (packagesWithUpdatedChildren[PackageState.Deployed].Contains(uniqueIdent) == false);
                     break;
                 case PackageState.Activated:
                     dependentPackage.InitRefCounterActivated(dependentPackage.RefCounterActivated + 1);
-                    foundMatch = (packagesWithUpdatedChildren[PackageState.Activated].Contains(uniqueIdent) == false);
+                    updateChildren = (packagesWithUpdatedChildren[PackageState.Activated].Contains(uniqueIdent) == false);
                     break;
                 }
 
                 // The check runs before the recursive call, but the package is added to the set
                 // only after the call returns. A cycle in the dependencies is therefore not caught
                 // by this set.
-                if (foundMatch)
+                if (updateChildren)
                 {
                     UpdateCountersOfDependentPackages(dependentPackage, counterType, packagesWithUpdatedChildren);
 
