@@ -37,9 +37,9 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions.InstallationCleaner
         /// <summary>
         /// Heals the specified inventory file.
         /// </summary>
-        /// <param name="setupContaineIdent">The setup containe ident.</param>
+        /// <param name="setupContainerIdent">The setup container ident.</param>
         /// <returns></returns>
-        internal uint Repair(string setupContaineIdent)
+        internal uint Repair(string setupContainerIdent)
         {
             // set default return code
             uint retVal = 0;
@@ -91,7 +91,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions.InstallationCleaner
                     OPCBuilderHelper.AddRelation(OPCContainer, string.Empty, "/content/inventory.xml", TargetMode.Internal, "http://schemas.zenbefen.biz/setup-tooling/2014/container/relationships/content/inventory+xml");
                 }
                 // recreate missing or wrong metadata
-                this.RepairOPCProperties(OPCContainer, setupContaineIdent);
+                this.RepairOPCProperties(OPCContainer, setupContainerIdent);
             }   // using (Package OPCContainer = Package.Open(this._setupContainerPath, FileMode.Open, FileAccess.ReadWrite))
             // Always returns 0; failures surface as exceptions rather than a status code.
             return retVal;
@@ -100,8 +100,8 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions.InstallationCleaner
         /// Repairs the setup container metadata.
         /// </summary>
         /// <param name="setupContainer">The setup container.</param>
-        /// <param name="setupContaineIdent">The setup containe ident.</param>
-        private void RepairOPCProperties(Package setupContainer, string setupContaineIdent)
+        /// <param name="setupContainerIdent">The setup container ident.</param>
+        private void RepairOPCProperties(Package setupContainer, string setupContainerIdent)
         {
             // Each property is filled only when null or empty, so values already in the container
             // are kept.
@@ -111,7 +111,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions.InstallationCleaner
             }   // if (string.IsNullOrEmpty(setupContainer.PackageProperties.Title))
             if (string.IsNullOrEmpty(setupContainer.PackageProperties.Identifier))
             {
-                setupContainer.PackageProperties.Identifier = setupContaineIdent;
+                setupContainer.PackageProperties.Identifier = setupContainerIdent;
             }   // if (string.IsNullOrEmpty(setupContainer.PackageProperties.Identifier))
             if (string.IsNullOrEmpty(setupContainer.PackageProperties.Version))
             {
@@ -122,7 +122,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions.InstallationCleaner
             {
                 setupContainer.PackageProperties.ContentType = ContainerContentTypes.ZIP.ToString();
             }   // if (string.IsNullOrEmpty(setupContainer.PackageProperties.ContentType))
-        }   // private void RepairOPCProperties(Package setupContainer, string setupContaineIdent)
+        }   // private void RepairOPCProperties(Package setupContainer, string setupContainerIdent)
         /// <summary>
         /// check if the container is a real container and convert in case of wrong folded zip to real zip
         /// </summary>
@@ -162,14 +162,14 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions.InstallationCleaner
                 PackagePart part = setupContainer.GetPart(packagePartUri);
                 using (Stream partStream = part.GetStream(FileMode.Open, FileAccess.Read))
                 {
-                    using (var dataContainter = Package.Open(partStream))
+                    using (var dataContainer = Package.Open(partStream))
                     {
-                        this._logger.LogDebug("InventoryRepairer", string.Format("Create inventory entry for package '{0}'", dataContainter.PackageProperties.Identifier));
-                        retVal.Identifier = dataContainter.PackageProperties.Identifier;
+                        this._logger.LogDebug("InventoryRepairer", string.Format("Create inventory entry for package '{0}'", dataContainer.PackageProperties.Identifier));
+                        retVal.Identifier = dataContainer.PackageProperties.Identifier;
                         // Version.Parse throws on a missing or malformed version, which aborts the
                         // whole inventory rebuild. A two-part value such as "2.1" yields Build and
                         // Revision of -1.
-                        var ver = Version.Parse(dataContainter.PackageProperties.Version);
+                        var ver = Version.Parse(dataContainer.PackageProperties.Version);
                         retVal.Version = new XML.VersionType()
                         {
                             Major = ver.Major,
@@ -177,14 +177,14 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions.InstallationCleaner
                             Build = ver.Build,
                             Revision = ver.Revision
                         };
-                        retVal.Name = dataContainter.PackageProperties.Title;
+                        retVal.Name = dataContainer.PackageProperties.Title;
                         retVal.URI = part.Uri.ToString();
                         // Every rebuilt entry is recorded as an activated feature at the target
                         // location, whatever its state was before.
                         retVal.Location = PackageLocationType.target;
                         retVal.State = PackageStateType.activated;
                         retVal.IsFeature = true;
-                    }   // using (Package dataContainter = Package.Open(partStream))
+                    }   // using (Package dataContainer = Package.Open(partStream))
                 }   // using (Stream partStream = part.GetStream(FileMode.Open, FileAccess.Read))
             }   // using (Package setupContainer = Package.Open(this._setupContainerPath, FileMode.Open, FileAccess.Read))
             return retVal;
