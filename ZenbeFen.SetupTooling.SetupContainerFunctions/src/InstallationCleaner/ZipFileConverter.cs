@@ -239,33 +239,33 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions.InstallationCleaner
                         {
                             // Only top-level .dll files in the assembly folder are enumerated.
                             this._logger.LogDebug(_logSource, string.Format("Repairing file {0} ...", objectFile));
-                            string lokalFile = Path.GetFileName(objectFile);
+                            string fileName = Path.GetFileName(objectFile);
                             // do not add the BO functions
-                            if (lokalFile != ZipFileConverter.AssemblyBOFileName)
+                            if (fileName != ZipFileConverter.AssemblyBOFileName)
                             {
                                 // assembly data
-                                OPCBuilderHelper.AddPart(openPC, ZipFileConverter.AssemblyURIPrefix + lokalFile, "application/octet-stream", objectFile);
+                                OPCBuilderHelper.AddPart(openPC, ZipFileConverter.AssemblyURIPrefix + fileName, "application/octet-stream", objectFile);
                                 // Each other library is linked as a dependency of the BO library.
                                 if (findBOFunctionLibrary)
                                 {
                                     OPCBuilderHelper.AddRelation(openPC,
                                                                  ZipFileConverter.AssemblyURIPrefix + ZipFileConverter.AssemblyBOFileName,
-                                                                 ZipFileConverter.AssemblyURIPrefix + lokalFile,
+                                                                 ZipFileConverter.AssemblyURIPrefix + fileName,
                                                                  TargetMode.Internal,
                                                                  "http://schemas.zenbefen.biz/setup-tooling/2014/container/relationships/content/assembly/dependencies+octet-stream");
                                 }   // if (findBOFunctionLibrary) 
                                 // assembly loader reference
-                                if (lokalFile == ZipFileConverter.AssemblyLoaderFileName)
+                                if (fileName == ZipFileConverter.AssemblyLoaderFileName)
                                 {
                                     // The loader additionally gets its own relationship from the
                                     // assembly description.
                                     OPCBuilderHelper.AddRelation(openPC,
                                                                  "/assembly/assembly-description.xml",
-                                                                 ZipFileConverter.AssemblyURIPrefix + lokalFile,
+                                                                 ZipFileConverter.AssemblyURIPrefix + fileName,
                                                                  TargetMode.Internal,
                                                                  "http://schemas.zenbefen.biz/setup-tooling/2014/container/relationships/assembly-loader+octet-stream");
-                                }   // if (lokalFile == ZipFileConverter.AssemblyLoaderFileName
-                            }   // if (lokalFile != ZipFileConverter.AssemblyBOFileName)
+                                }   // if (fileName == ZipFileConverter.AssemblyLoaderFileName
+                            }   // if (fileName != ZipFileConverter.AssemblyBOFileName)
                         }   // foreach (var objectFile in Directory.EnumerateFiles(...))
                     }   // using (var openPC = Package.Open(this._zipFilePath, FileMode.Create, FileAccess.ReadWrite))
                     // atlast create new zip package files
