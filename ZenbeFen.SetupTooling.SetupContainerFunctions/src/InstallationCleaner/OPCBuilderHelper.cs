@@ -19,34 +19,34 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions.InstallationCleaner
         /// Add a file part to OPC interface
         /// </summary>
         /// <param name="package">The OPC container.</param>
-        /// <param name="parName">The target part name.</param>
+        /// <param name="partName">The target part name.</param>
         /// <param name="partType">Type of the part.</param>
         /// <param name="sourceFilename">The source filename.</param>
         /// <returns></returns>
-        public static PackagePart AddPart(Package package, string parName, string partType, string sourceFilename)
+        public static PackagePart AddPart(Package package, string partName, string partType, string sourceFilename)
         {
             // Opens the file only for the copy and closes it before returning; the part stays in
             // the package.
             PackagePart retVal = null;
             using (FileStream fileStream = File.OpenRead(sourceFilename))
             {
-                retVal = AddPart(package, parName, partType, fileStream);
+                retVal = AddPart(package, partName, partType, fileStream);
             }   // using (FileStream fileStream = File.OpenRead(sourceFilename))
             return retVal;
-        }   // public PackagePart AddPart(Package package, string parName, string partType, string sourceFilename)
+        }   // public PackagePart AddPart(Package package, string partName, string partType, string sourceFilename)
         /// <summary>
         /// Add a file stream part to OPC interface
         /// </summary>
         /// <param name="package">The OPC container.</param>
-        /// <param name="parName">The name of the part.</param>
+        /// <param name="partName">The name of the part.</param>
         /// <param name="partType">Type of the part.</param>
         /// <param name="sourceFilestream">The source filestream.</param>
         /// <returns></returns>
-        public static PackagePart AddPart(Package package, string parName, string partType, Stream sourceFilestream)
+        public static PackagePart AddPart(Package package, string partName, string partType, Stream sourceFilestream)
         {
             // The part name must be a valid relative part URI such as "/content/inventory.xml";
             // CreatePartUri throws otherwise.
-            Uri uri = PackUriHelper.CreatePartUri(new Uri(parName, UriKind.Relative));
+            Uri uri = PackUriHelper.CreatePartUri(new Uri(partName, UriKind.Relative));
             // The data is stored deflated inside the package.
             CompressionOption objCompressionOption = CompressionOption.Normal;
 
@@ -61,7 +61,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions.InstallationCleaner
             }
 
             return objContainerPackageZIPData;
-        }   // public static PackagePart AddPart(Package package, string parName, string partType, Stream sourceFilestream)
+        }   // public static PackagePart AddPart(Package package, string partName, string partType, Stream sourceFilestream)
         /// <summary>
         /// Add a file part to OPC interface
         /// </summary>
@@ -102,14 +102,14 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions.InstallationCleaner
         /// Removes a part from the container.
         /// </summary>
         /// <param name="package">The Open Package Architecture container.</param>
-        /// <param name="parName">The target part name within the container.</param>
-        public static void RemovePart(Package package, string parName)
+        /// <param name="partName">The target part name within the container.</param>
+        public static void RemovePart(Package package, string partName)
         {
             // The name is normalized the same way AddPart does, so the same string removes the
             // part it created.
-            Uri uri = PackUriHelper.CreatePartUri(new Uri(parName, UriKind.Relative));
+            Uri uri = PackUriHelper.CreatePartUri(new Uri(partName, UriKind.Relative));
             package.DeletePart(uri);
-        }   // internal void RemovePart(Package package, string parName)
+        }   // internal void RemovePart(Package package, string partName)
         /// <summary>
         /// Add an external relation from one part to another part or base with a specific relationship.
         /// </summary>
@@ -134,8 +134,8 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions.InstallationCleaner
             {
                 // GetPart throws if the source part does not exist, so the source must be added
                 // before its relationships.
-                Uri objProductPartUri = PackUriHelper.CreatePartUri(new Uri(sourcePartName, UriKind.Relative));
-                newRelation = opcContainer.GetPart(objProductPartUri).
+                Uri sourcePartUri = PackUriHelper.CreatePartUri(new Uri(sourcePartName, UriKind.Relative));
+                newRelation = opcContainer.GetPart(sourcePartUri).
                     CreateRelationship(uri, targetMode, relationshipType);
             }   // else[if (string.IsNullOrWhiteSpace(sourcePartName))]
             return newRelation;
@@ -158,8 +158,8 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions.InstallationCleaner
             }   // if (string.IsNullOrWhiteSpace(sourceObjectName))
             else
             {
-                Uri objProductPartUri = PackUriHelper.CreatePartUri(new Uri(sourcePartName, UriKind.Relative));
-                relations = opcContainer.GetPart(objProductPartUri).
+                Uri sourcePartUri = PackUriHelper.CreatePartUri(new Uri(sourcePartName, UriKind.Relative));
+                relations = opcContainer.GetPart(sourcePartUri).
                                 GetRelationshipsByType(relationshipType);
             }   // else[if (string.IsNullOrWhiteSpace(sourceObjectName))]
             // A package-level relationship is deleted through the package, a part's relationship
@@ -199,8 +199,8 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions.InstallationCleaner
             }   // if (string.IsNullOrWhiteSpace(sourceObjectName))
             else
             {
-                Uri objProductPartUri = PackUriHelper.CreatePartUri(new Uri(sourcePartName, UriKind.Relative));
-                relations = opcContainer.GetPart(objProductPartUri).
+                Uri sourcePartUri = PackUriHelper.CreatePartUri(new Uri(sourcePartName, UriKind.Relative));
+                relations = opcContainer.GetPart(sourcePartUri).
                                 GetRelationshipsByType(relationshipType);
             }   // else[if (string.IsNullOrWhiteSpace(sourceObjectName))]
             // get target relation
