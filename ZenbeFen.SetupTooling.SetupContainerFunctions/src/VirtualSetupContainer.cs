@@ -444,10 +444,10 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
             {
                 SetupContainerInventory targetInventory = XMLHelper.Deserialize(targetInventoryStream, typeof(SetupContainerInventory)) as SetupContainerInventory;
                 DbC.Assert(this, targetInventory != null, "Target Setup Container Inventory Part is no valid SetupContainerInventory!");
-                foreach (var packge in targetInventory.Packages)
+                foreach (var package in targetInventory.Packages)
                 {
-                    if (packge.State != PackageStateType.missing)
-                        keepParts.Add(packge.URI);
+                    if (package.State != PackageStateType.missing)
+                        keepParts.Add(package.URI);
                 }
             }
 
@@ -569,16 +569,16 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
             // create part for setup container parent properties and a relation to it
             ///////////////////////////////////////////////////////////////////
             PackagePart partContainerProperties = null;
-            Uri setupProperitesUri = PackUriHelper.CreatePartUri(new Uri("/properties/parent-properties.xml", UriKind.Relative));
-            if (!_targetSetupContainer.PartExists(setupProperitesUri))
+            Uri setupPropertiesUri = PackUriHelper.CreatePartUri(new Uri("/properties/parent-properties.xml", UriKind.Relative));
+            if (!_targetSetupContainer.PartExists(setupPropertiesUri))
             {
                 // create properties part for parent container
-                partContainerProperties = _targetSetupContainer.CreatePart(setupProperitesUri, "application/setup-tooling.container.description-parent-properties+xml");
+                partContainerProperties = _targetSetupContainer.CreatePart(setupPropertiesUri, "application/setup-tooling.container.description-parent-properties+xml");
                 partDescription.CreateRelationship(partContainerProperties.Uri, TargetMode.Internal, "http://schemas.zenbefen.biz/setup-tooling/2014/container/relationships/description-properties+xml");
                 _logger.LogInfo(LogSource, String.Format("Created relationship to part {0}", partDescription.Uri.OriginalString));
             }
             else
-                partContainerProperties = _targetSetupContainer.GetPart(setupProperitesUri);
+                partContainerProperties = _targetSetupContainer.GetPart(setupPropertiesUri);
             DbC.Assert(this, partDescription != null, "Cannot create 'parent properties part'");
 
             _logger.LogInfo(LogSource, String.Format("Write parent properties into setup container to part {0}", partContainerProperties.Uri.OriginalString));
@@ -590,10 +590,10 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
             ////////////////////////////////////////////////////////////////////
             //// create part for assemlby description and a relation to it
             ////////////////////////////////////////////////////////////////////
-            Uri setupContainerDescriptionAssambelyUri = PackUriHelper.CreatePartUri(new Uri("/assembly/assembly-description.xml", UriKind.Relative));
-            if (!_targetSetupContainer.PartExists(setupContainerDescriptionAssambelyUri))
+            Uri setupContainerDescriptionAssemblyUri = PackUriHelper.CreatePartUri(new Uri("/assembly/assembly-description.xml", UriKind.Relative));
+            if (!_targetSetupContainer.PartExists(setupContainerDescriptionAssemblyUri))
             {
-                var partAssemblyDescription = ClonePackagePart(_sourceSetupContainer, _targetSetupContainer, setupContainerDescriptionAssambelyUri);
+                var partAssemblyDescription = ClonePackagePart(_sourceSetupContainer, _targetSetupContainer, setupContainerDescriptionAssemblyUri);
 
                 DbC.Assert(this, partAssemblyDescription != null, "Cannot create 'assembly description part'");
 
@@ -860,20 +860,20 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
         /// <param name="deletePartUri">The URI of the package to be deleted.</param>
         public static void DeletePackagePart(Package sourceContainer, Uri deletePartUri)
         {
-            var relationToDelete = sourceContainer.GetPart(deletePartUri);
-            var partToDelete = new List<string>();
-            foreach (PackageRelationship relationship in relationToDelete.GetRelationships())
+            var part = sourceContainer.GetPart(deletePartUri);
+            var relationshipIds = new List<string>();
+            foreach (PackageRelationship relationship in part.GetRelationships())
             {
                 // delete the targeted parts recursively
                 if (sourceContainer.PartExists(relationship.TargetUri))
                     DeletePackagePart(sourceContainer, relationship.TargetUri);
 
-                partToDelete.Add(relationship.Id);
+                relationshipIds.Add(relationship.Id);
             }
 
-            foreach (var partUri in partToDelete)
+            foreach (var relationshipId in relationshipIds)
             {
-                relationToDelete.DeleteRelationship(partUri);
+                part.DeleteRelationship(relationshipId);
             }
 
             if(sourceContainer.PartExists(deletePartUri))
@@ -925,10 +925,10 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
             ////////////////////////////////////////////////////////////////////////////////
             using (Stream packageStream = GetPackageStream(packageURI))
             {
-                using (Package packagePackage = Package.Open(packageStream))
+                using (Package packageContainer = Package.Open(packageStream))
                 {
                     // get dependencies
-                    var dependentPackageParts = packagePackage.GetRelationshipsByType("http://schemas.zenbefen.biz/setup-tooling/2014/container/relationships/external-dependency");
+                    var dependentPackageParts = packageContainer.GetRelationshipsByType("http://schemas.zenbefen.biz/setup-tooling/2014/container/relationships/external-dependency");
                     foreach (var dependentPackagePart in dependentPackageParts)
                     {
                         dependencies.Add(new PackageDependency(dependentPackagePart.TargetUri));
@@ -1522,7 +1522,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
 
         private void UpdateCountersOfDependentPackages(PackageInformation packageInfo, PackageState counterType, Dictionary<PackageState, List<string>> packagesWithUpdatedChildren)
         {
-            bool foundMatch = false;
+            bool updateChildren = false;
 
             foreach (var dependency in packageInfo.Dependencies)
             {
@@ -1540,29 +1540,29 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
                 ////////////////////////////////////////////////////////////////////////////////////////
                 // update counters in packages based on available, deployed or activated
                 ////////////////////////////////////////////////////////////////////////////////////////
-                foundMatch = false;
+                updateChildren = false;
                 switch (counterType)
                 {
                 case PackageState.Available:
                     // The dependent package's counter always rises by one for each referencing
                     // parent. Only the walk further down is guarded by the visited set.
                     dependentPackage.InitRefCounterAvailable(dependentPackage.RefCounterAvailable + 1);
-                    foundMatch = (packagesWithUpdatedChildren[PackageState.Available].Contains(uniqueIdent) == false);
+                    updateChildren = (packagesWithUpdatedChildren[PackageState.Available].Contains(uniqueIdent) == false);
                     break;
                 case PackageState.Deployed:
                     dependentPackage.InitRefCounterDeployed(dependentPackage.RefCounterDeployed + 1);
-                    foundMatch = (packagesWithUpdatedChildren[PackageState.Deployed].Contains(uniqueIdent) == false);
+                    updateChildren = (packagesWithUpdatedChildren[PackageState.Deployed].Contains(uniqueIdent) == false);
                     break;
                 case PackageState.Activated:
                     dependentPackage.InitRefCounterActivated(dependentPackage.RefCounterActivated + 1);
-                    foundMatch = (packagesWithUpdatedChildren[PackageState.Activated].Contains(uniqueIdent) == false);
+                    updateChildren = (packagesWithUpdatedChildren[PackageState.Activated].Contains(uniqueIdent) == false);
                     break;
                 }
 
                 // The check runs before the recursive call, but the package is added to the set
                 // only after the call returns. A cycle in the dependencies is therefore not caught
                 // by this set.
-                if (foundMatch)
+                if (updateChildren)
                 {
                     UpdateCountersOfDependentPackages(dependentPackage, counterType, packagesWithUpdatedChildren);
 
@@ -1649,12 +1649,12 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
             var featurePackages = GetFeatureList();
             foreach (var package in featurePackages)
             {
-                var dependecyTree = BuildDependencyTree(package, inventoryDatabase);
+                var dependencyTree = BuildDependencyTree(package, inventoryDatabase);
 
-                if (!featureDependencyTrees.ContainsKey(dependecyTree.SetupPackage.Identifier.ToLowerInvariant()))
-                    featureDependencyTrees[dependecyTree.SetupPackage.Identifier.ToLowerInvariant()] = new Dictionary<string, PackageDependencyTreeNode>();
+                if (!featureDependencyTrees.ContainsKey(dependencyTree.SetupPackage.Identifier.ToLowerInvariant()))
+                    featureDependencyTrees[dependencyTree.SetupPackage.Identifier.ToLowerInvariant()] = new Dictionary<string, PackageDependencyTreeNode>();
 
-                featureDependencyTrees[dependecyTree.SetupPackage.Identifier.ToLowerInvariant()].Add(dependecyTree.SetupPackage.Version.ToString(), dependecyTree);
+                featureDependencyTrees[dependencyTree.SetupPackage.Identifier.ToLowerInvariant()].Add(dependencyTree.SetupPackage.Version.ToString(), dependencyTree);
             }
 
             return featureDependencyTrees;
@@ -1662,13 +1662,13 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
         private PackageInformation GetPackageInformation(PackageDependency dependency, Dictionary<string /*Ident*/, Dictionary<string /*Version*/, PackageInformation>> setupInventory)
         {
             PackageInformation dependentPackage = null;
-            var iteraterVersions = setupInventory[dependency.Identifier.ToLowerInvariant()];
+            var packageVersions = setupInventory[dependency.Identifier.ToLowerInvariant()];
             if (dependency.PackageVersion != null)
-                dependentPackage = iteraterVersions[dependency.PackageVersion.ToString()];
+                dependentPackage = packageVersions[dependency.PackageVersion.ToString()];
             else
             {
                 PackageInformation tmpPackage = null;
-                foreach (var version in iteraterVersions)
+                foreach (var version in packageVersions)
                 {
                     // This picks the highest version by a linear scan. The result matches
                     // GetPackageWithHighestVersion without parsing the key strings.
@@ -1684,8 +1684,8 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions
             // building the tree with a ContainerException.
             if (!String.IsNullOrWhiteSpace(dependency.Checksum))
             {
-                var setupSetupcontainerCheckSum = CalculateChecksum(dependentPackage.Uri);
-                if (!String.Equals(setupSetupcontainerCheckSum.Trim(), dependency.Checksum.Trim(), StringComparison.OrdinalIgnoreCase))
+                var packageChecksum = CalculateChecksum(dependentPackage.Uri);
+                if (!String.Equals(packageChecksum.Trim(), dependency.Checksum.Trim(), StringComparison.OrdinalIgnoreCase))
                 {
                     var debugMessage = String.Format("Checksum of package '{0}' with URI {1} does not match the checksum required by dependency '{2}'.", dependentPackage.Identifier, dependentPackage.Uri, dependency.ToString());
                     _logger.LogError(LogSource, debugMessage);
