@@ -107,7 +107,7 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions.InstallationCleaner
             // are kept.
             if (string.IsNullOrEmpty(setupContainer.PackageProperties.Title))
             {
-                setupContainer.PackageProperties.Title = Properties.Resources.DefautSetupContainerTitle;
+                setupContainer.PackageProperties.Title = Properties.Resources.DefaultSetupContainerTitle;
             }   // if (string.IsNullOrEmpty(setupContainer.PackageProperties.Title))
             if (string.IsNullOrEmpty(setupContainer.PackageProperties.Identifier))
             {

@@ -16,6 +16,6 @@ namespace ZenbeFen.SetupTooling.SetupContainerFunctions.Properties
 
     internal static string NotSupportedPackageState { get { return ResourceManager.GetString("NotSupportedPackageState"); } }
 
-    internal static string DefautSetupContainerTitle { get { return ResourceManager.GetString("DefautSetupContainerTitle"); } }
+    internal static string DefaultSetupContainerTitle { get { return ResourceManager.GetString("DefaultSetupContainerTitle"); } }
   }
 }
