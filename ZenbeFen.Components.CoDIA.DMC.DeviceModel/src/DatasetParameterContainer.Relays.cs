@@ -21,7 +21,7 @@ namespace ZenbeFen.Components.CoDIA.DMC.DeviceModel {
                 // second argument: 50 function, 51 assignment, 52 switch point, 54 hysteresis, 55
                 // delay, 56 mode. When copying a block, change the second argument so no two
                 // parameters share it.
-                retVal[0] = new global::CoDIA.Extension.Frameworks.DataObjects.ProtocolSpecific.CDI.Attributes.CommunicationConfigCDIReadWriteAttribute(((ushort)(2)), ((ushort)(51)), ((global::CoDIA.Extension.Frameworks.DataObjects.Framework.Placeholder)(7)));
+                retVal[0] = new global::CoDIA.Extension.Frameworks.DataObjects.ProtocolSpecific.CDI.Attributes.CommunicationConfigCDIReadWriteAttribute(((ushort)(2)), ((ushort)(51)), global::CoDIA.Extension.Frameworks.DataObjects.Framework.Placeholder.ThisContainerIndex);
                 retVal[1] = new global::CoDIA.Extension.Frameworks.EDDDataObjects.Attributes.ConstantEDDVariableClassAttribute(global::CoDIA.Extension.EDDDataTypes.VariableClass.ConfigInformation);
                 retVal[2] = new global::CoDIA.Extension.Frameworks.DataObjects.Attributes.ConstantU16DefaultAttribute(((ushort)(0)));
                 retVal[3] = new global::CoDIA.Extension.Frameworks.EDDDataObjects.Attributes.DynamicEDDEnumeratedListAttribute(typeof(en_MeasValue_List));
@@ -35,13 +35,13 @@ namespace ZenbeFen.Components.CoDIA.DMC.DeviceModel {
                 // no longer appears in the path. This post-edit action runs after the assignment
                 // changes and takes the main unit, the temperature unit and this relay's delay,
                 // hysteresis, switch points and unit as inputs.
-                retVal[7] = new global::CoDIA.Extension.Frameworks.DataObjects.RulesAndDependencies.DependencyAttribute(typeof(P_Relay_Assign_PostEditAction), ((global::CoDIA.Extension.Frameworks.DataObjects.Framework.Placeholder)(7)), "$.Parameters.P_IN_MainUnit", "$.Parameters.P_Relay_Delay[{0}].Value", "$.Parameters.P_Relay_Hysteresis[{0}].Value", "$.Parameters.P_Relay_SetPoint[{0}].Value", "$.Parameters.P_Relay_SetPoint2[{" +
+                retVal[7] = new global::CoDIA.Extension.Frameworks.DataObjects.RulesAndDependencies.DependencyAttribute(typeof(P_Relay_Assign_PostEditAction), global::CoDIA.Extension.Frameworks.DataObjects.Framework.Placeholder.ThisContainerIndex, "$.Parameters.P_IN_MainUnit", "$.Parameters.P_Relay_Delay[{0}].Value", "$.Parameters.P_Relay_Hysteresis[{0}].Value", "$.Parameters.P_Relay_SetPoint[{0}].Value", "$.Parameters.P_Relay_SetPoint2[{" +
                         "0}].Value", "$.Parameters.P_Relay_Unit[{0}].Value", "$.Parameters.P_SYSTEM_TempUnit");
-                // Placeholder 7 is passed with every dependency whose paths contain {0}, matching
+                // ThisContainerIndex is passed with every dependency whose paths contain {0}, matching
                 // the read/write attribute. The function and mode visibility rules have no paths
                 // and pass no placeholder. The assignment is shown or hidden by its own rule,
                 // keyed on this relay's function.
-                retVal[8] = new global::CoDIA.Extension.Frameworks.DataObjects.RulesAndDependencies.DependencyAttribute(typeof(P_Relay_Assign_Visibility), ((global::CoDIA.Extension.Frameworks.DataObjects.Framework.Placeholder)(7)), "$.Parameters.P_Relay_Function[{0}].Value");
+                retVal[8] = new global::CoDIA.Extension.Frameworks.DataObjects.RulesAndDependencies.DependencyAttribute(typeof(P_Relay_Assign_Visibility), global::CoDIA.Extension.Frameworks.DataObjects.Framework.Placeholder.ThisContainerIndex, "$.Parameters.P_Relay_Function[{0}].Value");
                 // Indices 0 and 1 are written out here instead of {0}, so a change refreshes the
                 // hysteresis, switch points and unit of both relay instances, not only its own.
                 // The same list appears on hysteresis and switch point, so keep the three in step.
@@ -66,7 +66,7 @@ namespace ZenbeFen.Components.CoDIA.DMC.DeviceModel {
             /// </summary>
             private static global::CoDIA.Extension.Frameworks.DataObjects.Framework.DataObjectDecoratorAttributeBase[] Relay_Delay_Attributes() {
                 global::CoDIA.Extension.Frameworks.DataObjects.Framework.DataObjectDecoratorAttributeBase[] retVal = new global::CoDIA.Extension.Frameworks.DataObjects.Framework.DataObjectDecoratorAttributeBase[11];
-                retVal[0] = new global::CoDIA.Extension.Frameworks.DataObjects.ProtocolSpecific.CDI.Attributes.CommunicationConfigCDIReadWriteAttribute(((ushort)(2)), ((ushort)(55)), ((global::CoDIA.Extension.Frameworks.DataObjects.Framework.Placeholder)(7)));
+                retVal[0] = new global::CoDIA.Extension.Frameworks.DataObjects.ProtocolSpecific.CDI.Attributes.CommunicationConfigCDIReadWriteAttribute(((ushort)(2)), ((ushort)(55)), global::CoDIA.Extension.Frameworks.DataObjects.Framework.Placeholder.ThisContainerIndex);
                 retVal[1] = new global::CoDIA.Extension.Frameworks.EDDDataObjects.Attributes.ConstantEDDVariableClassAttribute(global::CoDIA.Extension.EDDDataTypes.VariableClass.ConfigInformation);
                 retVal[2] = new global::CoDIA.Extension.Frameworks.EDDDataObjects.DataObjects.Constraints.ValueLengthConstraint(4);
                 retVal[3] = new global::CoDIA.Extension.Frameworks.DataObjects.Attributes.ConstantU16DefaultAttribute(((ushort)(0)));
@@ -81,7 +81,7 @@ namespace ZenbeFen.Components.CoDIA.DMC.DeviceModel {
                 // The delay reuses the switch-point visibility rule, keyed on this relay's
                 // function. Delay, hysteresis and switch point therefore share one rule, and
                 // changing it affects all three.
-                retVal[10] = new global::CoDIA.Extension.Frameworks.DataObjects.RulesAndDependencies.DependencyAttribute(typeof(P_Relay_SetPoint_Visibility), ((global::CoDIA.Extension.Frameworks.DataObjects.Framework.Placeholder)(7)), "$.Parameters.P_Relay_Function[{0}].Value");
+                retVal[10] = new global::CoDIA.Extension.Frameworks.DataObjects.RulesAndDependencies.DependencyAttribute(typeof(P_Relay_SetPoint_Visibility), global::CoDIA.Extension.Frameworks.DataObjects.Framework.Placeholder.ThisContainerIndex, "$.Parameters.P_Relay_Function[{0}].Value");
                 return retVal;
             }
             
@@ -101,7 +101,7 @@ namespace ZenbeFen.Components.CoDIA.DMC.DeviceModel {
             /// </summary>
             private static global::CoDIA.Extension.Frameworks.DataObjects.Framework.DataObjectDecoratorAttributeBase[] Relay_Function_Attributes() {
                 global::CoDIA.Extension.Frameworks.DataObjects.Framework.DataObjectDecoratorAttributeBase[] retVal = new global::CoDIA.Extension.Frameworks.DataObjects.Framework.DataObjectDecoratorAttributeBase[9];
-                retVal[0] = new global::CoDIA.Extension.Frameworks.DataObjects.ProtocolSpecific.CDI.Attributes.CommunicationConfigCDIReadWriteAttribute(((ushort)(2)), ((ushort)(50)), ((global::CoDIA.Extension.Frameworks.DataObjects.Framework.Placeholder)(7)));
+                retVal[0] = new global::CoDIA.Extension.Frameworks.DataObjects.ProtocolSpecific.CDI.Attributes.CommunicationConfigCDIReadWriteAttribute(((ushort)(2)), ((ushort)(50)), global::CoDIA.Extension.Frameworks.DataObjects.Framework.Placeholder.ThisContainerIndex);
                 retVal[1] = new global::CoDIA.Extension.Frameworks.EDDDataObjects.Attributes.ConstantEDDVariableClassAttribute(global::CoDIA.Extension.EDDDataTypes.VariableClass.ConfigInformation);
                 retVal[2] = new global::CoDIA.Extension.Frameworks.DataObjects.Attributes.ConstantU16DefaultAttribute(((ushort)(0)));
                 retVal[3] = new global::CoDIA.Extension.Frameworks.EDDDataObjects.Attributes.DynamicEDDEnumeratedListAttribute(typeof(en_RelayType_List));
@@ -111,7 +111,7 @@ namespace ZenbeFen.Components.CoDIA.DMC.DeviceModel {
                 // After an edit of the function, this action reads the main unit, the temperature
                 // unit and this relay's assignment and unit. The assignment has a post-edit action
                 // of its own, so a change to either parameter triggers one.
-                retVal[7] = new global::CoDIA.Extension.Frameworks.DataObjects.RulesAndDependencies.DependencyAttribute(typeof(P_Relay_Function_PostEditAction), ((global::CoDIA.Extension.Frameworks.DataObjects.Framework.Placeholder)(7)), "$.Parameters.P_IN_MainUnit", "$.Parameters.P_Relay_Assign[{0}].Value", "$.Parameters.P_Relay_Unit[{0}].Value", "$.Parameters.P_SYSTEM_TempUnit");
+                retVal[7] = new global::CoDIA.Extension.Frameworks.DataObjects.RulesAndDependencies.DependencyAttribute(typeof(P_Relay_Function_PostEditAction), global::CoDIA.Extension.Frameworks.DataObjects.Framework.Placeholder.ThisContainerIndex, "$.Parameters.P_IN_MainUnit", "$.Parameters.P_Relay_Assign[{0}].Value", "$.Parameters.P_Relay_Unit[{0}].Value", "$.Parameters.P_SYSTEM_TempUnit");
                 // Like the mode visibility rule, this one is attached with no paths or
                 // placeholder.
                 retVal[8] = new global::CoDIA.Extension.Frameworks.DataObjects.RulesAndDependencies.DependencyAttribute(typeof(P_Relay_Function_ChoiceVisibility));
@@ -134,7 +134,7 @@ namespace ZenbeFen.Components.CoDIA.DMC.DeviceModel {
             /// </summary>
             private static global::CoDIA.Extension.Frameworks.DataObjects.Framework.DataObjectDecoratorAttributeBase[] Relay_Hysteresis_Attributes() {
                 global::CoDIA.Extension.Frameworks.DataObjects.Framework.DataObjectDecoratorAttributeBase[] retVal = new global::CoDIA.Extension.Frameworks.DataObjects.Framework.DataObjectDecoratorAttributeBase[13];
-                retVal[0] = new global::CoDIA.Extension.Frameworks.DataObjects.ProtocolSpecific.CDI.Attributes.CommunicationConfigCDIReadWriteAttribute(((ushort)(2)), ((ushort)(54)), ((global::CoDIA.Extension.Frameworks.DataObjects.Framework.Placeholder)(7)));
+                retVal[0] = new global::CoDIA.Extension.Frameworks.DataObjects.ProtocolSpecific.CDI.Attributes.CommunicationConfigCDIReadWriteAttribute(((ushort)(2)), ((ushort)(54)), global::CoDIA.Extension.Frameworks.DataObjects.Framework.Placeholder.ThisContainerIndex);
                 retVal[1] = new global::CoDIA.Extension.Frameworks.EDDDataObjects.Attributes.ConstantEDDVariableClassAttribute(global::CoDIA.Extension.EDDDataTypes.VariableClass.ConfigInformation);
                 retVal[2] = new global::CoDIA.Extension.Frameworks.EDDDataObjects.DataObjects.Constraints.ValueLengthConstraint(6);
                 retVal[3] = new global::CoDIA.Extension.Frameworks.EDDDataObjects.Attributes.ConstantKFloat32DefaultAttribute(0, ((byte)(0)));
@@ -145,16 +145,16 @@ namespace ZenbeFen.Components.CoDIA.DMC.DeviceModel {
                 // The unit list is recalculated from the same relay's P_Relay_Unit, and the
                 // dynamic unit attribute below takes its unit from there. The hysteresis is
                 // therefore shown in whatever unit the relay currently uses.
-                retVal[6] = new global::CoDIA.Extension.Frameworks.DataObjects.RulesAndDependencies.DependencyAttribute(typeof(CalculateKFloatUnitEnumList), ((global::CoDIA.Extension.Frameworks.DataObjects.Framework.Placeholder)(7)), "$.Parameters.P_Relay_Unit[{0}].Value");
+                retVal[6] = new global::CoDIA.Extension.Frameworks.DataObjects.RulesAndDependencies.DependencyAttribute(typeof(CalculateKFloatUnitEnumList), global::CoDIA.Extension.Frameworks.DataObjects.Framework.Placeholder.ThisContainerIndex, "$.Parameters.P_Relay_Unit[{0}].Value");
                 retVal[7] = new global::CoDIA.Extension.Frameworks.DataObjects.Attributes.DynamicUnitAttribute();
                 retVal[8] = new global::CoDIA.Extension.Frameworks.DataObjects.Attributes.ConstantHelpAttribute("DeviceModelResources", @"3233", "d32f888f-3e6a-4f79-9e04-cceefd145799", "Die Hysterese wird als absoluter Wert (nur positive Werte) in der Einheit des jeweiligen Kanals eingestellt.", @"3233");
                 retVal[9] = new global::CoDIA.Extension.Frameworks.DataObjects.Attributes.ConstantLabelAttribute("DeviceModelResources", @"830", "098e0161-6f8d-4183-849a-3e390990ea0f", "Hysterese", @"830");
-                retVal[10] = new global::CoDIA.Extension.Frameworks.DataObjects.RulesAndDependencies.DependencyAttribute(typeof(P_Relay_SetPoint_Visibility), ((global::CoDIA.Extension.Frameworks.DataObjects.Framework.Placeholder)(7)), "$.Parameters.P_Relay_Function[{0}].Value");
+                retVal[10] = new global::CoDIA.Extension.Frameworks.DataObjects.RulesAndDependencies.DependencyAttribute(typeof(P_Relay_SetPoint_Visibility), global::CoDIA.Extension.Frameworks.DataObjects.Framework.Placeholder.ThisContainerIndex, "$.Parameters.P_Relay_Function[{0}].Value");
                 // Besides the range rule, P_Relay_Hysteresis_Check also depends on the main unit,
                 // the temperature unit and this relay's assignment. A change of assignment can
                 // therefore turn a stored hysteresis invalid without the hysteresis itself being
                 // edited.
-                retVal[11] = new global::CoDIA.Extension.Frameworks.DataObjects.RulesAndDependencies.ConstraintAttribute(typeof(P_Relay_Hysteresis_Check), ((global::CoDIA.Extension.Frameworks.DataObjects.Framework.Placeholder)(7)), "$.Parameters.P_IN_MainUnit", "$.Parameters.P_Relay_Assign[{0}].Value", "$.Parameters.P_SYSTEM_TempUnit");
+                retVal[11] = new global::CoDIA.Extension.Frameworks.DataObjects.RulesAndDependencies.ConstraintAttribute(typeof(P_Relay_Hysteresis_Check), global::CoDIA.Extension.Frameworks.DataObjects.Framework.Placeholder.ThisContainerIndex, "$.Parameters.P_IN_MainUnit", "$.Parameters.P_Relay_Assign[{0}].Value", "$.Parameters.P_SYSTEM_TempUnit");
                 retVal[12] = new global::CoDIA.Extension.Frameworks.DataObjects.RulesAndDependencies.RefreshParametersAttribute("$.Parameters.P_Relay_Hysteresis[0].Value", "$.Parameters.P_Relay_Hysteresis[1].Value", "$.Parameters.P_Relay_SetPoint[0].Value", "$.Parameters.P_Relay_SetPoint[1].Value", "$.Parameters.P_Relay_SetPoint2[0].Value", "$.Parameters.P_Relay_SetPoint2[1].Value", "$.Parameters.P_Relay_Unit[0].Value", "$.Parameters.P_Relay_Unit[1].Value");
                 return retVal;
             }
@@ -175,7 +175,7 @@ namespace ZenbeFen.Components.CoDIA.DMC.DeviceModel {
             /// </summary>
             private static global::CoDIA.Extension.Frameworks.DataObjects.Framework.DataObjectDecoratorAttributeBase[] Relay_Mode_Attributes() {
                 global::CoDIA.Extension.Frameworks.DataObjects.Framework.DataObjectDecoratorAttributeBase[] retVal = new global::CoDIA.Extension.Frameworks.DataObjects.Framework.DataObjectDecoratorAttributeBase[8];
-                retVal[0] = new global::CoDIA.Extension.Frameworks.DataObjects.ProtocolSpecific.CDI.Attributes.CommunicationConfigCDIReadWriteAttribute(((ushort)(2)), ((ushort)(56)), ((global::CoDIA.Extension.Frameworks.DataObjects.Framework.Placeholder)(7)));
+                retVal[0] = new global::CoDIA.Extension.Frameworks.DataObjects.ProtocolSpecific.CDI.Attributes.CommunicationConfigCDIReadWriteAttribute(((ushort)(2)), ((ushort)(56)), global::CoDIA.Extension.Frameworks.DataObjects.Framework.Placeholder.ThisContainerIndex);
                 retVal[1] = new global::CoDIA.Extension.Frameworks.EDDDataObjects.Attributes.ConstantEDDVariableClassAttribute(global::CoDIA.Extension.EDDDataTypes.VariableClass.ConfigInformation);
                 // The mode defaults to 1, while the function and assignment enums in this file
                 // default to 0.
@@ -206,7 +206,7 @@ namespace ZenbeFen.Components.CoDIA.DMC.DeviceModel {
             /// </summary>
             private static global::CoDIA.Extension.Frameworks.DataObjects.Framework.DataObjectDecoratorAttributeBase[] Relay_SetPoint_Attributes() {
                 global::CoDIA.Extension.Frameworks.DataObjects.Framework.DataObjectDecoratorAttributeBase[] retVal = new global::CoDIA.Extension.Frameworks.DataObjects.Framework.DataObjectDecoratorAttributeBase[12];
-                retVal[0] = new global::CoDIA.Extension.Frameworks.DataObjects.ProtocolSpecific.CDI.Attributes.CommunicationConfigCDIReadWriteAttribute(((ushort)(2)), ((ushort)(52)), ((global::CoDIA.Extension.Frameworks.DataObjects.Framework.Placeholder)(7)));
+                retVal[0] = new global::CoDIA.Extension.Frameworks.DataObjects.ProtocolSpecific.CDI.Attributes.CommunicationConfigCDIReadWriteAttribute(((ushort)(2)), ((ushort)(52)), global::CoDIA.Extension.Frameworks.DataObjects.Framework.Placeholder.ThisContainerIndex);
                 retVal[1] = new global::CoDIA.Extension.Frameworks.EDDDataObjects.Attributes.ConstantEDDVariableClassAttribute(global::CoDIA.Extension.EDDDataTypes.VariableClass.ConfigInformation);
                 retVal[2] = new global::CoDIA.Extension.Frameworks.EDDDataObjects.DataObjects.Constraints.ValueLengthConstraint(7);
                 retVal[3] = new global::CoDIA.Extension.Frameworks.EDDDataObjects.Attributes.ConstantKFloat32DefaultAttribute(0, ((byte)(0)));
@@ -215,15 +215,15 @@ namespace ZenbeFen.Components.CoDIA.DMC.DeviceModel {
                 retVal[4] = new global::CoDIA.Extension.Frameworks.DataObjects.RulesAndDependencies.ConstraintAttribute(typeof(global::CoDIA.Extension.Frameworks.EDDDataObjects.RulesAndDependencies.KFloat32MinMaxRule));
                 // As for hysteresis, the displayed unit follows this relay's P_Relay_Unit and is
                 // not fixed here.
-                retVal[5] = new global::CoDIA.Extension.Frameworks.DataObjects.RulesAndDependencies.DependencyAttribute(typeof(CalculateKFloatUnitEnumList), ((global::CoDIA.Extension.Frameworks.DataObjects.Framework.Placeholder)(7)), "$.Parameters.P_Relay_Unit[{0}].Value");
+                retVal[5] = new global::CoDIA.Extension.Frameworks.DataObjects.RulesAndDependencies.DependencyAttribute(typeof(CalculateKFloatUnitEnumList), global::CoDIA.Extension.Frameworks.DataObjects.Framework.Placeholder.ThisContainerIndex, "$.Parameters.P_Relay_Unit[{0}].Value");
                 retVal[6] = new global::CoDIA.Extension.Frameworks.DataObjects.Attributes.DynamicUnitAttribute();
                 retVal[7] = new global::CoDIA.Extension.Frameworks.DataObjects.Attributes.ConstantHelpAttribute("DeviceModelResources", @"59", "86e7e32b-4b15-4891-bf78-2556e0cf938d", "Grenzwert in der eingestellten Prozesseinheit, z.B. °C, bar, ... .", @"59");
                 retVal[8] = new global::CoDIA.Extension.Frameworks.DataObjects.Attributes.ConstantLabelAttribute("DeviceModelResources", @"4565", "148a3f24-70c9-4b63-aa6c-dd0fa1984a15", "Schaltpunkt", @"4565");
-                retVal[9] = new global::CoDIA.Extension.Frameworks.DataObjects.RulesAndDependencies.DependencyAttribute(typeof(P_Relay_SetPoint_Visibility), ((global::CoDIA.Extension.Frameworks.DataObjects.Framework.Placeholder)(7)), "$.Parameters.P_Relay_Function[{0}].Value");
+                retVal[9] = new global::CoDIA.Extension.Frameworks.DataObjects.RulesAndDependencies.DependencyAttribute(typeof(P_Relay_SetPoint_Visibility), global::CoDIA.Extension.Frameworks.DataObjects.Framework.Placeholder.ThisContainerIndex, "$.Parameters.P_Relay_Function[{0}].Value");
                 // Like the hysteresis check, this depends on the main unit, the temperature unit
                 // and this relay's assignment, so an assignment change can invalidate a stored
                 // switch point.
-                retVal[10] = new global::CoDIA.Extension.Frameworks.DataObjects.RulesAndDependencies.ConstraintAttribute(typeof(P_Relay_SetPoint_Check), ((global::CoDIA.Extension.Frameworks.DataObjects.Framework.Placeholder)(7)), "$.Parameters.P_IN_MainUnit", "$.Parameters.P_Relay_Assign[{0}].Value", "$.Parameters.P_SYSTEM_TempUnit");
+                retVal[10] = new global::CoDIA.Extension.Frameworks.DataObjects.RulesAndDependencies.ConstraintAttribute(typeof(P_Relay_SetPoint_Check), global::CoDIA.Extension.Frameworks.DataObjects.Framework.Placeholder.ThisContainerIndex, "$.Parameters.P_IN_MainUnit", "$.Parameters.P_Relay_Assign[{0}].Value", "$.Parameters.P_SYSTEM_TempUnit");
                 retVal[11] = new global::CoDIA.Extension.Frameworks.DataObjects.RulesAndDependencies.RefreshParametersAttribute("$.Parameters.P_Relay_Hysteresis[0].Value", "$.Parameters.P_Relay_Hysteresis[1].Value", "$.Parameters.P_Relay_SetPoint[0].Value", "$.Parameters.P_Relay_SetPoint[1].Value", "$.Parameters.P_Relay_SetPoint2[0].Value", "$.Parameters.P_Relay_SetPoint2[1].Value", "$.Parameters.P_Relay_Unit[0].Value", "$.Parameters.P_Relay_Unit[1].Value");
                 return retVal;
             }
