@@ -33,7 +33,7 @@ namespace ZenbeFen.Components.CoDIA.DMC.DeviceModel
 			return new DataObjectDecoratorAttributeBase[]
 			{
 				new CommunicationConfigCDIReadWriteAttribute((ushort)(8), (ushort)(51), (byte)(0)), 
-				new ConstantEDDVariableClassAttribute((global::CoDIA.Extension.EDDDataTypes.VariableClass)(global::CoDIA.Extension.EDDDataTypes.VariableClass.CONFIG)), 
+				new ConstantEDDVariableClassAttribute(global::CoDIA.Extension.EDDDataTypes.VariableClass.CONFIG), 
 				new ConstantU16DefaultAttribute((ushort)(0)), 
 				new DynamicEDDEnumeratedListAttribute(typeof(en_AO_Simu_List)), 
 				new ConstraintAttribute(typeof(EDDEnumValidationRule)), 
@@ -52,7 +52,7 @@ namespace ZenbeFen.Components.CoDIA.DMC.DeviceModel
 			return new DataObjectDecoratorAttributeBase[]
 			{
 				new CommunicationConfigCDIReadWriteAttribute((ushort)(8), (ushort)(54), (byte)(0)), 
-				new ConstantEDDVariableClassAttribute((global::CoDIA.Extension.EDDDataTypes.VariableClass)(global::CoDIA.Extension.EDDDataTypes.VariableClass.CONFIG)), 
+				new ConstantEDDVariableClassAttribute(global::CoDIA.Extension.EDDDataTypes.VariableClass.CONFIG), 
 				new ConstantU16DefaultAttribute((ushort)(0)), 
 				new DynamicEDDEnumeratedListAttribute(typeof(en_SimuOffOn_List)), 
 				new ConstraintAttribute(typeof(EDDEnumValidationRule)), 
@@ -73,7 +73,7 @@ namespace ZenbeFen.Components.CoDIA.DMC.DeviceModel
 			return new DataObjectDecoratorAttributeBase[]
 			{
 				new CommunicationConfigCDIReadWriteAttribute((ushort)(8), (ushort)(52), (byte)(0)), 
-				new ConstantEDDVariableClassAttribute((global::CoDIA.Extension.EDDDataTypes.VariableClass)(global::CoDIA.Extension.EDDDataTypes.VariableClass.CONFIG)), 
+				new ConstantEDDVariableClassAttribute(global::CoDIA.Extension.EDDDataTypes.VariableClass.CONFIG), 
 				new ConstantU16DefaultAttribute((ushort)(0)), 
 				new DynamicEDDEnumeratedListAttribute(typeof(en_SimuOffOn_List)), 
 				new ConstraintAttribute(typeof(EDDEnumValidationRule)), 
@@ -94,7 +94,7 @@ namespace ZenbeFen.Components.CoDIA.DMC.DeviceModel
 			return new DataObjectDecoratorAttributeBase[]
 			{
 				new CommunicationConfigCDIReadWriteAttribute((ushort)(8), (ushort)(53), (byte)(0)), 
-				new ConstantEDDVariableClassAttribute((global::CoDIA.Extension.EDDDataTypes.VariableClass)(global::CoDIA.Extension.EDDDataTypes.VariableClass.CONFIG)), 
+				new ConstantEDDVariableClassAttribute(global::CoDIA.Extension.EDDDataTypes.VariableClass.CONFIG), 
 				new ConstantU16DefaultAttribute((ushort)(0)), 
 				new DynamicEDDEnumeratedListAttribute(typeof(en_SimuOffOn_List)), 
 				new ConstraintAttribute(typeof(EDDEnumValidationRule)), 
@@ -115,7 +115,7 @@ namespace ZenbeFen.Components.CoDIA.DMC.DeviceModel
 			return new DataObjectDecoratorAttributeBase[]
 			{
 				new CommunicationConfigCDIReadWriteAttribute((ushort)(2), (ushort)(13), (byte)(0)), 
-				new ConstantEDDVariableClassAttribute((global::CoDIA.Extension.EDDDataTypes.VariableClass)(global::CoDIA.Extension.EDDDataTypes.VariableClass.CONFIG)), 
+				new ConstantEDDVariableClassAttribute(global::CoDIA.Extension.EDDDataTypes.VariableClass.CONFIG), 
 				new ValueLengthConstraint(4), 
 				new ConstantU16DefaultAttribute((ushort)(0)), 
 				new ConstraintAttribute(typeof(U16MinMaxRule)), 
@@ -135,7 +135,7 @@ namespace ZenbeFen.Components.CoDIA.DMC.DeviceModel
 			return new DataObjectDecoratorAttributeBase[]
 			{
 				new CommunicationConfigCDIReadWriteAttribute((ushort)(2), (ushort)(12), (byte)(0)), 
-				new ConstantEDDVariableClassAttribute((global::CoDIA.Extension.EDDDataTypes.VariableClass)(global::CoDIA.Extension.EDDDataTypes.VariableClass.CONFIG)), 
+				new ConstantEDDVariableClassAttribute(global::CoDIA.Extension.EDDDataTypes.VariableClass.CONFIG), 
 				new ValueLengthConstraint(3), 
 				new ConstantU16DefaultAttribute((ushort)(0)), 
 				new ConstantU16MinAttribute((ushort)(0)), 
@@ -157,7 +157,7 @@ namespace ZenbeFen.Components.CoDIA.DMC.DeviceModel
 			return new DataObjectDecoratorAttributeBase[]
 			{
 				new CommunicationConfigCDIReadWriteAttribute((ushort)(2), (ushort)(11), (byte)(0)), 
-				new ConstantEDDVariableClassAttribute((global::CoDIA.Extension.EDDDataTypes.VariableClass)(global::CoDIA.Extension.EDDDataTypes.VariableClass.CONFIG)), 
+				new ConstantEDDVariableClassAttribute(global::CoDIA.Extension.EDDDataTypes.VariableClass.CONFIG), 
 				new ValueLengthConstraint(3), 
 				new ConstantU16DefaultAttribute((ushort)(0)), 
 				new ConstantU16MinAttribute((ushort)(0)), 
@@ -181,7 +181,7 @@ namespace ZenbeFen.Components.CoDIA.DMC.DeviceModel
 			return new DataObjectDecoratorAttributeBase[]
 			{
 				new CommunicationConfigCDIReadWriteAttribute((ushort)(2), (ushort)(14), (byte)(0)), 
-				new ConstantEDDVariableClassAttribute((global::CoDIA.Extension.EDDDataTypes.VariableClass)(global::CoDIA.Extension.EDDDataTypes.VariableClass.CONFIG)), 
+				new ConstantEDDVariableClassAttribute(global::CoDIA.Extension.EDDDataTypes.VariableClass.CONFIG), 
 				new EDDStringSizeAttribute(16), 
 				new ConstantStringDefaultAttribute(@"XX_CM14_0000"), 
 				new ConstantStringValidationRegexAttribute(@"[ABCDEFGHIJKLMNOPQRSTUVWXYZ abcdefghijklmnopqrstuvwxyz0123456789µ_\-\+\*\(\)/.:°²³%<>@]{0,16}"), 
@@ -209,7 +209,7 @@ namespace ZenbeFen.Components.CoDIA.DMC.DeviceModel
 			return new DataObjectDecoratorAttributeBase[]
 			{
 				new CommunicationConfigCDIReadWriteAttribute((ushort)(2), (ushort)(10), (byte)(0)), 
-				new ConstantEDDVariableClassAttribute((global::CoDIA.Extension.EDDDataTypes.VariableClass)(global::CoDIA.Extension.EDDDataTypes.VariableClass.CONFIG)), 
+				new ConstantEDDVariableClassAttribute(global::CoDIA.Extension.EDDDataTypes.VariableClass.CONFIG), 
 				new ConstantU16DefaultAttribute((ushort)(8)), 
 				new DynamicEDDEnumeratedListAttribute(typeof(en_Units_List)), 
 				new ConstraintAttribute(typeof(EDDEnumValidationRule)), 
@@ -260,7 +260,7 @@ namespace ZenbeFen.Components.CoDIA.DMC.DeviceModel
 			return new DataObjectDecoratorAttributeBase[]
 			{
 				new CommunicationConfigCDIReadWriteAttribute((ushort)(7), (ushort)(83), (byte)(0)), 
-				new ConstantEDDVariableClassAttribute((global::CoDIA.Extension.EDDDataTypes.VariableClass)(global::CoDIA.Extension.EDDDataTypes.VariableClass.CONFIG)), 
+				new ConstantEDDVariableClassAttribute(global::CoDIA.Extension.EDDDataTypes.VariableClass.CONFIG), 
 				new ConstantU16DefaultAttribute((ushort)(16)), 
 				new DynamicEDDEnumeratedListAttribute(typeof(en_Units_List)), 
 				new ConstraintAttribute(typeof(EDDEnumValidationRule)), 
@@ -281,7 +281,7 @@ namespace ZenbeFen.Components.CoDIA.DMC.DeviceModel
 			return new DataObjectDecoratorAttributeBase[]
 			{
 				new CommunicationConfigCDIReadWriteAttribute((ushort)(7), (ushort)(209), (byte)(0)), 
-				new ConstantEDDVariableClassAttribute((global::CoDIA.Extension.EDDDataTypes.VariableClass)(global::CoDIA.Extension.EDDDataTypes.VariableClass.DYNAMIC_VOLATILE_LOCAL | global::CoDIA.Extension.EDDDataTypes.VariableClass.DYNAMIC_READ_REQUEST)), 
+				new ConstantEDDVariableClassAttribute(global::CoDIA.Extension.EDDDataTypes.VariableClass.DYNAMIC_VOLATILE_LOCAL | global::CoDIA.Extension.EDDDataTypes.VariableClass.DYNAMIC_READ_REQUEST), 
 				new ValueLengthConstraint(8), 
 				new ConstantFloatDefaultAttribute((float)(0f)), 
 				new ConstantEDDDisplayFormatAttribute(@"8.2f"), 
@@ -305,7 +305,7 @@ namespace ZenbeFen.Components.CoDIA.DMC.DeviceModel
 			return new DataObjectDecoratorAttributeBase[]
 			{
 				new CommunicationConfigCDIReadWriteAttribute((ushort)(7), (ushort)(200), (byte)(0)), 
-				new ConstantEDDVariableClassAttribute((global::CoDIA.Extension.EDDDataTypes.VariableClass)(global::CoDIA.Extension.EDDDataTypes.VariableClass.DYNAMIC_VOLATILE_LOCAL | global::CoDIA.Extension.EDDDataTypes.VariableClass.DYNAMIC_READ_REQUEST)), 
+				new ConstantEDDVariableClassAttribute(global::CoDIA.Extension.EDDDataTypes.VariableClass.DYNAMIC_VOLATILE_LOCAL | global::CoDIA.Extension.EDDDataTypes.VariableClass.DYNAMIC_READ_REQUEST), 
 				new EDDStringSizeAttribute(16), 
 				new NoConstraintsAttribute(), 
 				new ConstantHelpAttribute("DeviceModelResources", "4563", "9fd8f307-4cdc-40aa-b697-1f24308fb5c7", @"Hauptmesswert", "4563"), 
@@ -325,7 +325,7 @@ namespace ZenbeFen.Components.CoDIA.DMC.DeviceModel
 			return new DataObjectDecoratorAttributeBase[]
 			{
 				new CommunicationConfigCDIReadWriteAttribute((ushort)(7), (ushort)(203), (byte)(0)), 
-				new ConstantEDDVariableClassAttribute((global::CoDIA.Extension.EDDDataTypes.VariableClass)(global::CoDIA.Extension.EDDDataTypes.VariableClass.DYNAMIC_VOLATILE_LOCAL | global::CoDIA.Extension.EDDDataTypes.VariableClass.DYNAMIC_READ_REQUEST)), 
+				new ConstantEDDVariableClassAttribute(global::CoDIA.Extension.EDDDataTypes.VariableClass.DYNAMIC_VOLATILE_LOCAL | global::CoDIA.Extension.EDDDataTypes.VariableClass.DYNAMIC_READ_REQUEST), 
 				new EDDStringSizeAttribute(16), 
 				new NoConstraintsAttribute(), 
 				new ConstantHelpAttribute("DeviceModelResources", "4564", "9fd8f307-4cdc-40aa-b697-1f24308fb5c7", @"Temperaturmesswert", "4564"), 
