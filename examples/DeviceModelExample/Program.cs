@@ -43,8 +43,8 @@ namespace DeviceModelExample
             ListMenu("M_SETUP_EXTSETUP_INPUT", menus.M_SETUP_EXTSETUP_INPUT);
 
             Console.WriteLine();
-            ConvertForwardAndBack("Date (2023, 12, 31)", new ByteArrayToEvvavexDate(), 0xE7, 0x07, 0x0C, 0x00, 0x1F, 0x00);
-            ConvertForwardAndBack("Duration (1 h 30 min)", new ByteArrayToEvvavexDuration(), 0x01, 0x00, 0x1E, 0x00);
+            ConvertForwardAndBack("Date (2023, 12, 31)", new ByteArrayToEDDDate(), 0xE7, 0x07, 0x0C, 0x00, 0x1F, 0x00);
+            ConvertForwardAndBack("Duration (1 h 30 min)", new ByteArrayToEDDDuration(), 0x01, 0x00, 0x1E, 0x00);
 
             // The framework fills the "{0}" of each relay menu's label with the menu's index.
             Console.WriteLine();

@@ -18,9 +18,9 @@ namespace DeviceModel.Tests
         private readonly HostFramework host = new HostFramework();
 
         [Theory]
-        [InlineData(typeof(ByteArrayToEvvavexDate), "E7 07 0C 00 1F 00", "1F 0C 7B")]
-        [InlineData(typeof(ByteArrayToEvvavexDateTime), "01 02 03 04 05 06", "04 03 02 01 06 05")]
-        [InlineData(typeof(ByteArrayToEvvavexDuration), "01 00 1E 00", "00 52 65 C0 00 00")]
+        [InlineData(typeof(ByteArrayToEDDDate), "E7 07 0C 00 1F 00", "1F 0C 7B")]
+        [InlineData(typeof(ByteArrayToEDDDateTime), "01 02 03 04 05 06", "04 03 02 01 06 05")]
+        [InlineData(typeof(ByteArrayToEDDDuration), "01 00 1E 00", "00 52 65 C0 00 00")]
         public void FilterConvertsForwardAndBackToTheDeviceBytes(Type filterType, string device, string converted)
         {
             var filter = (FilterBase)Activator.CreateInstance(filterType);
@@ -33,8 +33,8 @@ namespace DeviceModel.Tests
         }
 
         [Theory]
-        [InlineData(typeof(ByteArrayToEvvavexDate), "E7 07 0C 00")]
-        [InlineData(typeof(ByteArrayToEvvavexDuration), "00 52 65 C0 00 00")]
+        [InlineData(typeof(ByteArrayToEDDDate), "E7 07 0C 00")]
+        [InlineData(typeof(ByteArrayToEDDDuration), "00 52 65 C0 00 00")]
         public void FilterRefusesAnInputOfTheWrongLength(Type filterType, string device)
         {
             var filter = (FilterBase)Activator.CreateInstance(filterType);

@@ -13,7 +13,7 @@ namespace ZenbeFen.Components.CoDIA.DMC.DeviceModel
     /// are swapped. The same order applied twice gives the input back, so Forward and Reverse
     /// match.
     /// </summary>
-    public sealed class ByteArrayToEvvavexDateTime : FilterBase
+    public sealed class ByteArrayToEDDDateTime : FilterBase
     {
         public override CoDIAValue Forward(CoDIAValue value)
         {

@@ -12,7 +12,7 @@ namespace ZenbeFen.Components.CoDIA.DMC.DeviceModel
     /// Converts between six bytes holding three little-endian words and a three-byte form of one
     /// byte each, reordered.
     /// </summary>
-    public sealed class ByteArrayToEvvavexDate : FilterBase
+    public sealed class ByteArrayToEDDDate : FilterBase
     {
         public override CoDIAValue Forward(CoDIAValue value)
         {

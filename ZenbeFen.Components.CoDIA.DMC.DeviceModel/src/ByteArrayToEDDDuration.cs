@@ -12,7 +12,7 @@ namespace ZenbeFen.Components.CoDIA.DMC.DeviceModel
     /// Converts hours and minutes, as two little-endian words, to a duration in milliseconds and
     /// back.
     /// </summary>
-    public sealed class ByteArrayToEvvavexDuration : FilterBase
+    public sealed class ByteArrayToEDDDuration : FilterBase
     {
         public override CoDIAValue Forward(CoDIAValue value)
         {
