@@ -23,15 +23,15 @@ namespace ZenbeFen.Components.CoDIA.DMC.DeviceModel
 			// Forward output: low byte of the third word, low byte of the second word, then first
 			// word minus 1900. A first word from 1900 to 2155 survives the round trip. Higher
 			// bytes of the other words are dropped.
-			uint lHour = (uint)(byteArrayValue.Value[0] + (byteArrayValue.Value[1] << 8));
-			uint lMin = (uint)(byteArrayValue.Value[2] + (byteArrayValue.Value[3] << 8));
-			uint lMSec = (uint)(byteArrayValue.Value[4] + (byteArrayValue.Value[5] << 8));
+			uint lYear = (uint)(byteArrayValue.Value[0] + (byteArrayValue.Value[1] << 8));
+			uint lMonth = (uint)(byteArrayValue.Value[2] + (byteArrayValue.Value[3] << 8));
+			uint lDay = (uint)(byteArrayValue.Value[4] + (byteArrayValue.Value[5] << 8));
 
             byte[] data = new byte[3]
             {
-                (byte)lMSec,
-                (byte)lMin,
-                (byte)(lHour - 1900)
+                (byte)lDay,
+                (byte)lMonth,
+                (byte)(lYear - 1900)
             };
             return new ByteArrayValue(data);
 		}
@@ -47,22 +47,22 @@ namespace ZenbeFen.Components.CoDIA.DMC.DeviceModel
             byte[] v;
             v = new byte[6];
             Array.Copy(byteArrayValue.Value, v, Math.Min(byteArrayValue.Length, 3));
-            ushort lMin = v[0];
-            ushort lHour = v[1];
+            ushort lDay = v[0];
+            ushort lMonth = v[1];
             ushort lYear = (ushort)(v[2] + 1900);
 
             // BitConverter writes in host byte order; on little-endian hosts this matches the
             // order Forward reads.
-            byte[] lMinByte = BitConverter.GetBytes(lMin);
-            byte[] lHourByte = BitConverter.GetBytes(lHour);
+            byte[] lDayByte = BitConverter.GetBytes(lDay);
+            byte[] lMonthByte = BitConverter.GetBytes(lMonth);
             byte[] lYearByte = BitConverter.GetBytes(lYear);
 
             //-  2 Bytes, Wortbreite Jahr, Offset 1900 
             lYearByte.CopyTo(v, 0);                        
-            //-  2 Bytes, Wortbreite Stunde
-            lHourByte.CopyTo(v, 2);
-            //-  2 Bytes, Wortbreite Minuten
-            lMinByte.CopyTo(v, 4);
+            //-  2 Bytes, Wortbreite Monat
+            lMonthByte.CopyTo(v, 2);
+            //-  2 Bytes, Wortbreite Tag
+            lDayByte.CopyTo(v, 4);
 
             return new ByteArrayValue(v);
         }
