@@ -65,16 +65,16 @@ namespace ZenbeFen.Components.CoDIA.DMC.DeviceModel
                 {
                     case 1:
                         {
-                            LocalizedStringValue to = new LocalizedStringValue("DeviceModelResources", "TXT_ACTIVE", "cb020458-f887-4965-810e-e7d3693754c4", "(aktiv)", "-");
-                            string active1 = target.Label.StringArgs[0].ToString() + " " + to.DefaultText;
+                            LocalizedStringValue activeText = new LocalizedStringValue("DeviceModelResources", "TXT_ACTIVE", "cb020458-f887-4965-810e-e7d3693754c4", "(aktiv)", "-");
+                            string active1 = target.Label.StringArgs[0].ToString() + " " + activeText.DefaultText;
                             target.Label = new LocalizedStringValue(target.Label.ResourceNamespace, target.Label.Id, target.Label.Uuid, target.Label.DefaultText, "-", active1);
                             break;
                         }
                     case 2:
                     case 3:
                         {
-                            LocalizedStringValue to = new LocalizedStringValue("DeviceModelResources", "TXT_ACTIVE", "cb020458-f887-4965-810e-e7d3693754c4", "(aktiv)", "-");
-                            string active2 = target.Label.StringArgs[1].ToString() + " " + to.DefaultText;
+                            LocalizedStringValue activeText = new LocalizedStringValue("DeviceModelResources", "TXT_ACTIVE", "cb020458-f887-4965-810e-e7d3693754c4", "(aktiv)", "-");
+                            string active2 = target.Label.StringArgs[1].ToString() + " " + activeText.DefaultText;
                             object[] args = (object[])target.Label.StringArgs.Clone();
                             args[1] = active2;
                             target.Label = new LocalizedStringValue(target.Label.ResourceNamespace, target.Label.Id, target.Label.Uuid, target.Label.DefaultText, "-", args);
