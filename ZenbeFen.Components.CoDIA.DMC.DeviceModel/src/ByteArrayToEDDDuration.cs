@@ -64,7 +64,7 @@ namespace ZenbeFen.Components.CoDIA.DMC.DeviceModel
             duration[0] = (byte)(iHours);
             duration[1] = (byte)(iHours >> 8);
             duration[2] = (byte)(iMinutes);
-            duration[3] = (byte)(0);
+            duration[3] = 0;
 
             return new ByteArrayValue(duration);
         }
