@@ -12,7 +12,7 @@ namespace ZenbeFen.Components.CoDIA.DMC.DeviceModel
     /// Converts hours and minutes, as two little-endian words, to a duration in milliseconds and
     /// back.
     /// </summary>
-    public sealed class ByteArrayToEvvavexDuration : FilterBase
+    public sealed class ByteArrayToEDDDuration : FilterBase
     {
         public override CoDIAValue Forward(CoDIAValue value)
         {
@@ -64,7 +64,7 @@ namespace ZenbeFen.Components.CoDIA.DMC.DeviceModel
             duration[0] = (byte)(iHours);
             duration[1] = (byte)(iHours >> 8);
             duration[2] = (byte)(iMinutes);
-            duration[3] = (byte)(0);
+            duration[3] = 0;
 
             return new ByteArrayValue(duration);
         }
